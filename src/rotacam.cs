@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class rotacam : MonoBehaviour
+{
+	/// <summary>
+	/// Degrees per second, since the rotation is scaled by deltaTime.
+	/// </summary>
+	public int degrees = 180;
+	private Transform target;
+	public float dist = 0.3f;
+
+	//Copiado de lo Unity standard, inicializa variables
+	public virtual void Start()
+	{
+		// The parent is the pivot, so this object must have one.
+		this.target = ((Component)this).transform.parent;
+	}
+
+	//Copiado de lo Unity standard, actualiza raycast, vector y el resto del juego en funcion a estos
+	public virtual void Update()
+	{
+		var hit = default(RaycastHit);
+		Vector3 forward = ((Component)this).transform.forward;
+		Vector3 vectorDcha = ((Component)this).transform.right;
+		Vector3 up = ((Component)this).transform.up;
+		Vector3 backwards = -forward;
+		Vector3 vectorIzq = -vectorDcha;
+		Vector3 down = -up;
+
+		// The four checks are independent. Forward and right turn one way, backwards and left the
+		// other, so opposite hits in one frame roughly cancel.
+		if (Physics.Raycast(((Component)this).transform.position, forward, this.dist))
+		{
+			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			((Component)this).transform.RotateAround(this.target.position, Vector3.right, this.degrees * Time.deltaTime); //en realidad seria vector forward pero para ser mas claro lo explico con right
+		}
+
+		if (Physics.Raycast(((Component)this).transform.position, backwards, this.dist))
+		{
+			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			((Component)this).transform.RotateAround(this.target.position, Vector3.right, -this.degrees * Time.deltaTime); //en realidad seria vector backwards pero para ser mas claro lo explico con right
+		}
+
+		if (Physics.Raycast(((Component)this).transform.position, vectorDcha, this.dist))
+		{
+			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			((Component)this).transform.RotateAround(this.target.position, Vector3.right, this.degrees * Time.deltaTime); //en realidad seria vector derecha pero para ser mas claro lo explico con right
+		}
+
+		if (Physics.Raycast(((Component)this).transform.position, vectorIzq, this.dist))
+		{
+			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			((Component)this).transform.RotateAround(this.target.position, Vector3.right, -this.degrees * Time.deltaTime); //en realidad seria vector izquierda pero para ser mas claro lo explico con right
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
