@@ -27,6 +27,7 @@ public class SalirJuego : MonoBehaviour {
 			for(int i=0; i<Input.touchCount; i++){
 				//si el contacto(la pulsación) está dentro del area del objeto al que está asignado el script
 				if(PauBtn.HitTest(Input.GetTouch(i).position)){
+					Application.LoadLevel(escena);
 				}
 			}
 		}

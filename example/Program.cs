@@ -1,0 +1,122 @@
+// The host's part: builds a scene from the real classes, runs its frames and reads typed commands.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main (string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		string scene = args.Length > 0 ? args[0] : "level";
+		const string prefs = "game.prefs";
+		PlayerPrefs.Load(prefs);
+		Engine.Print = Console.WriteLine;
+		if (!Scenes.Start(scene)) {
+			Console.WriteLine("scenes: " + string.Join(", ", Scenes.Names));
+			return;
+		}
+		string line;
+		while (!Host.Ended && (line = Console.ReadLine()) != null) {
+			string error = Host.Run(line);
+			if (error != null) Console.WriteLine(error);
+		}
+		PlayerPrefs.Write(prefs);
+	}
+}
+
+/// <summary>Runs the typed commands: each feeds input to the frames it takes.</summary>
+public static class Host
+{
+	/// <summary>A level load ends the run, as the next scene would replace this one.</summary>
+	public static bool Ended { get { return Application.levelRequested != null || Application.quitRequested; } }
+
+	public static void Frames (int count)
+	{
+		for (int i = 0; i < count && !Ended; i++) Engine.Frame();
+	}
+
+	static int FramesFor (string seconds) { return (int)Math.Round(float.Parse(seconds, CultureInfo.InvariantCulture) / Engine.Step); }
+
+	static GameObject Named (string name)
+	{
+		return Engine.All.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+	}
+
+	static void Touch (Vector2 at, TouchPhase phase)
+	{
+		Input.touches = new[] { new Touch { fingerId = 0, position = at, phase = phase, tapCount = 1 } };
+		Frames(1);
+		Input.touches = new Touch[0];
+	}
+
+	/// <summary>Runs one command line; returns an error message, or null.</summary>
+	public static string Run (string line)
+	{
+		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || Ended) return null;
+		try {
+			GameObject go = w.Length > 1 ? Named(w[1]) : null;
+			switch (w[0]) {
+			case "tap":
+			case "hold":
+				if (go == null || go.guiTexture == null) return "no GUITexture named " + w[1];
+				Rect r = go.guiTexture.GetScreenRect();
+				var centre = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+				Touch(centre, TouchPhase.Began);
+				if (w[0] == "tap") { Touch(centre, TouchPhase.Ended); break; }
+				var at = centre + new Vector2(float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture));
+				int n = FramesFor(w[4]);
+				for (int i = 0; i < n; i++) Touch(at, i == 0 ? TouchPhase.Moved : TouchPhase.Stationary);
+				Touch(at, TouchPhase.Ended);
+				break;
+			case "key":
+				Input.keysDown.Add(Input.Key(w[1]));
+				Frames(1);
+				Input.keysDown.Clear();
+				break;
+			case "click":
+				Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0);
+				Input.mouseDown = Input.mouseHeld = true;
+				Frames(1);
+				Input.mouseDown = Input.mouseHeld = false;
+				break;
+			case "send":
+				if (go == null) return "no object named " + w[1];
+				go.SendMessage(w[2]);
+				break;
+			case "play":
+				if (go == null || go.GetComponent<Animator>() == null) return "no Animator on " + w[1];
+				go.GetComponent<Animator>().Play(w[2]);
+				break;
+			case "wait":
+				Frames(FramesFor(w[1]));
+				break;
+			case "look":
+				Look();
+				break;
+			default:
+				return "commands: tap NAME, hold NAME DX DY SECONDS, key NAME, click X Y, send OBJECT MESSAGE, play OBJECT STATE, wait SECONDS, look";
+			}
+		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+			return "bad command: " + line;
+		}
+		return null;
+	}
+
+	static void Look ()
+	{
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (player) Console.WriteLine("player " + player.transform.position + " yaw " + player.transform.eulerAngles.y.ToString("F1"));
+		foreach (Camera c in UnityEngine.Object.FindObjectsOfType(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).OrderBy(c => c.depth))
+			Console.WriteLine("camera " + c.name + " " + c.transform.position + " rotation " + c.transform.eulerAngles + " depth " + c.depth);
+		var shown = UnityEngine.Object.FindObjectsOfType(typeof(GUIElement)).Cast<GUIElement>().Where(e => e.enabled).ToList();
+		Console.WriteLine("textures: " + string.Join(", ", shown.OfType<GUITexture>().Select(t => t.name)));
+		foreach (GUIText t in shown.OfType<GUIText>()) Console.WriteLine("text " + t.name + ": " + t.text);
+		foreach (string s in GUI.drawn) Console.WriteLine("gui " + s);
+		Console.WriteLine("time scale " + Time.timeScale);
+		Console.WriteLine("prefs: " + PlayerPrefs.Dump());
+	}
+}
