@@ -7,6 +7,10 @@ public static class Scenes
 {
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action> {
 		{ "level", Level },
+		{ "menu", Menu },
+		{ "intro", Intro },
+		{ "tutorial", Tutorial },
+		{ "demos", Demos },
 	};
 	public static IEnumerable<string> Names { get { return scenes.Keys; } }
 
@@ -161,5 +165,51 @@ public static class Scenes
 		lever.nombrePuerta = "Door";
 		lever.micam = Obj("LeverCamera", new Vector3(-30, 8, 20));
 		Add<Camera>(lever.micam).depth = 1;
+
+		LevelItems();
+		LevelEnemies();
+		LevelPause();
+	}
+
+	// --- the level's items: battery, floor zone, key, traps, walls, slide (issue 3) ---
+
+	static void LevelItems ()
+	{
+	}
+
+	// --- the level's enemies, lasers and end zones (issue 4) ---
+
+	static void LevelEnemies ()
+	{
+	}
+
+	// --- the level's pause menu, camera modes and settings (issue 5) ---
+
+	static void LevelPause ()
+	{
+	}
+
+	// --- the main menu (issue 6) ---
+
+	static void Menu ()
+	{
+	}
+
+	// --- the intro film (issue 7) ---
+
+	static void Intro ()
+	{
+	}
+
+	// --- the tutorial (issue 7) ---
+
+	static void Tutorial ()
+	{
+	}
+
+	// --- the demo and debug tools (issue 8) ---
+
+	static void Demos ()
+	{
 	}
 }
