@@ -193,6 +193,33 @@ public static class Scenes
 
 	static void Menu ()
 	{
+		Application.SetLevel(1, "Menu");
+
+		// the options (CtrlEstados) and its panels: only the menu panel shows at the start
+		GameObject root = Obj("Menu", Vector3.zero);
+		Add<AudioSource>(root);
+		var opts = Add<CtrlEstados>(root);
+		opts.audioclick = new AudioClip("click");
+		GameObject menu = Obj("MenuPanel", Vector3.zero), options = Obj("OptionsPanel", Vector3.zero);
+		GameObject lang = Obj("LanguagePanel", Vector3.zero), ctrl = Obj("ControlsPanel", Vector3.zero), graph = Obj("GraphicsPanel", Vector3.zero);
+		opts.tbObMen = new[] { menu }; opts.tbObOp = new[] { options }; opts.tbObIdio = new[] { lang };
+		opts.tbObCtrl = new[] { ctrl }; opts.tbObGraph = new[] { graph }; opts.tbObSocial = new GameObject[0];
+		Button("OptionsButton", 0.1f, 0.9f, root, "option").transform.parent = menu.transform;
+		opts.Idioma = Tex("Language", 0.1f, 0.7f, 0.1f, 0.15f, options);
+		opts.Controles = Tex("Controls", 0.25f, 0.7f, 0.1f, 0.15f, options);
+		opts.Grafis = Tex("Graphics", 0.4f, 0.7f, 0.1f, 0.15f, options);
+		opts.Salir = Tex("Back", 0.55f, 0.7f, 0.1f, 0.15f, options);
+		opts.subti = Tex("Subtitles", 0.1f, 0.5f, 0.1f, 0.15f, lang);
+		opts.Tinvejex = Tex("AxisX", 0.25f, 0.5f, 0.1f, 0.15f, ctrl).gameObject;
+		opts.Tinvejey = Tex("AxisY", 0.4f, 0.5f, 0.1f, 0.15f, ctrl).gameObject;
+		opts.textejex = Text("AxisXLabel", 0.25f, 0.4f, ctrl);
+		opts.textejey = Text("AxisYLabel", 0.4f, 0.4f, ctrl);
+		opts.TQuality = Tex("Quality", 0.55f, 0.5f, 0.1f, 0.15f, graph).gameObject;
+		opts.TAntialias = Tex("Particles", 0.7f, 0.5f, 0.1f, 0.15f, graph).gameObject;
+		opts.textohd = Text("QualityLabel", 0.55f, 0.4f, graph);
+		opts.textopart = Text("ParticlesLabel", 0.7f, 0.4f, graph);
+		opts.textopart.text = "Particulas";
+		foreach (GameObject panel in new[] { options, lang, ctrl, graph }) panel.SetActive(false);
 	}
 
 	// --- the intro film (issue 7) ---

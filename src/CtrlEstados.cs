@@ -74,9 +74,6 @@ public class CtrlEstados : MonoBehaviour {
 		}
 		
 		//ejes
-		ejex =PlayerPrefs.GetFloat("elejex");
-		ejey = PlayerPrefs.GetFloat("elejey");
-		
 		// usadoejes is only set by the axis buttons in Update, so during Awake it still holds its
 		// default of false.
 		if(!usadoejes)
@@ -88,6 +85,9 @@ public class CtrlEstados : MonoBehaviour {
 			PlayerPrefs.SetFloat("elejex", ejex);
 			PlayerPrefs.SetFloat("elejey", ejey);
 		}
+		// los ejes se leen después de guardarlos, para que los botones y etiquetas partan de ellos
+		ejex =PlayerPrefs.GetFloat("elejex");
+		ejey = PlayerPrefs.GetFloat("elejey");
 		
 		tocoejex = (GUITexture)Tinvejex.GetComponent(typeof(GUITexture));
 		tocoejey = (GUITexture)Tinvejey.GetComponent(typeof(GUITexture));

@@ -1,0 +1,59 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+	static GameObject Named (string name) { return Engine.All.First(g => g.name == name); }
+	static bool Shown (string name) { return Named(name).activeInHierarchy; }
+	static string Label (string name) { return Named(name).guiText.text; }
+
+	[Fact]
+	public void OptionsAreKeptInPlayerPrefsForTheNextScene ()
+	{
+		Play.Scene("menu");
+		Play.Run("wait 0.1");
+		Assert.True(Shown("MenuPanel"));
+		Assert.False(Shown("OptionsPanel"));
+		Assert.Equal(100, PlayerPrefs.GetFloat("elejex"));
+		Assert.Equal(-100, PlayerPrefs.GetFloat("elejey"));
+		Assert.Equal("Baja", Label("QualityLabel"));
+		Assert.Equal(0, QualitySettings.GetQualityLevel());
+		Play.Run("tap OptionsButton");
+		Assert.True(Shown("OptionsPanel"));
+		Assert.False(Shown("MenuPanel"));
+		Play.Run("tap Language", "tap Subtitles");
+		Assert.Equal(1, PlayerPrefs.GetInt("subti"));
+		Play.Run("tap Subtitles");
+		Assert.Equal(0, PlayerPrefs.GetInt("subti"));
+		Play.Run("tap Controls");
+		Assert.Equal("joy horizontal +", Label("AxisXLabel"));
+		Play.Run("tap AxisX", "tap AxisY");
+		Assert.Equal(-100, PlayerPrefs.GetFloat("elejex"));
+		Assert.Equal(100, PlayerPrefs.GetFloat("elejey"));
+		Assert.Equal("joy horizontal -", Label("AxisXLabel"));
+		Assert.Equal(Color.magenta, Named("AxisXLabel").guiText.color);
+		Assert.Equal("joy vertical +", Label("AxisYLabel"));
+		Assert.Equal(Color.green, Named("AxisYLabel").guiText.color);
+		Play.Run("tap Graphics", "tap Quality", "tap Quality");
+		Assert.Equal("Alta", Label("QualityLabel"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Quality"));
+		Play.Run("tap Particles");
+		Assert.Equal(1, PlayerPrefs.GetInt("Particulas"));
+		Assert.Equal(Color.green, Named("ParticlesLabel").guiText.color);
+		Play.Run("tap Back");
+		Assert.True(Shown("MenuPanel"));
+		Assert.False(Shown("GraphicsPanel"));
+		Assert.Empty(Engine.Errors);
+
+		// the next scenes read them: the level's camera turns the other way, the menu shows the stored quality
+		Scenes.Start("level");
+		Play.Run("hold CameraJoystick 60 0 1");
+		Assert.Equal(300, Scenes.Find("MainCamera").transform.eulerAngles.y, 0);
+		Scenes.Start("menu");
+		Play.Run("wait 0.1");
+		Assert.Equal("Alta", Label("QualityLabel"));
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
+		Assert.Empty(Engine.Errors);
+	}
+}
