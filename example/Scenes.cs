@@ -220,6 +220,19 @@ public static class Scenes
 		opts.textopart = Text("ParticlesLabel", 0.7f, 0.4f, graph);
 		opts.textopart.text = "Particulas";
 		foreach (GameObject panel in new[] { options, lang, ctrl, graph }) panel.SetActive(false);
+
+		// the menu texts: how to play, credits, the play and restart labels
+		var como = Add<ControlComo>(Obj("HowToPlay", Vector3.zero, menu));
+		var credi = Add<ControlCredi>(Obj("Credits", Vector3.zero, menu));
+		GUIText[] c = new GUIText[6], k = new GUIText[6];
+		for (int i = 0; i < 6; i++) {
+			c[i] = Text("Como" + (i + 1), 0.3f, 0.9f - i * 0.05f, como.gameObject);
+			k[i] = Text("Credi" + (i + 1), 0.65f, 0.9f - i * 0.05f, credi.gameObject);
+		}
+		como.linea1 = c[0]; como.linea2 = c[1]; como.linea3 = c[2]; como.linea4 = c[3]; como.linea5 = c[4]; como.linea6 = c[5];
+		credi.linea1 = k[0]; credi.linea2 = k[1]; credi.linea3 = k[2]; credi.linea4 = k[3]; credi.linea5 = k[4]; credi.linea6 = k[5];
+		Add<txplayjs>(Text("PlayLabel", 0.1f, 0.2f).gameObject);
+		Add<textoCambios>(Text("RestartLabel", 0.25f, 0.2f).gameObject);
 	}
 
 	// --- the intro film (issue 7) ---

@@ -56,4 +56,20 @@ public class MenuTests
 		Assert.Equal(2, QualitySettings.GetQualityLevel());
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void MenuTextsComeFromLanguageXml ()
+	{
+		Play.Scene("menu");
+		Play.Run("wait 0.1");
+		for (int i = 1; i <= 6; i++) {
+			Assert.Equal(LanguageManager.GetText("comon" + i), Label("Como" + i));
+			Assert.Equal(LanguageManager.GetText("credi" + i), Label("Credi" + i));
+		}
+		Assert.Equal("Jugar", Label("PlayLabel"));
+		Assert.Equal("Reiniciar", Label("RestartLabel"));
+		Assert.Equal("Joystick izquierdo: mueve a la chica.", Label("Como1"));
+		Assert.Equal("¡Gracias por jugar!", Label("Credi6"));
+		Assert.Empty(Engine.Errors);
+	}
 }
