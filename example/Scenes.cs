@@ -233,6 +233,14 @@ public static class Scenes
 		credi.linea1 = k[0]; credi.linea2 = k[1]; credi.linea3 = k[2]; credi.linea4 = k[3]; credi.linea5 = k[4]; credi.linea6 = k[5];
 		Add<txplayjs>(Text("PlayLabel", 0.1f, 0.2f).gameObject);
 		Add<textoCambios>(Text("RestartLabel", 0.25f, 0.2f).gameObject);
+
+		// play and exit (AEscena), its children the exit confirmation: cancel and quit
+		var exit = Add<AEscena>(Obj("ExitMenu", Vector3.zero));
+		exit.escena = 3;
+		exit.PauBtn = Tex("Play", 0.1f, 0.1f, 0.1f, 0.15f, menu);
+		exit.exitTex = Tex("Exit", 0.25f, 0.1f, 0.1f, 0.15f, menu);
+		Add<CanceloMenu>(Tex("Cancel", 0.1f, 0.3f, 0.1f, 0.15f, exit.gameObject).gameObject).miBoton = exit.gameObject;
+		Add<Salir>(Tex("Quit", 0.25f, 0.3f, 0.1f, 0.15f, exit.gameObject).gameObject);
 	}
 
 	// --- the intro film (issue 7) ---

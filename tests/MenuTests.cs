@@ -72,4 +72,28 @@ public class MenuTests
 		Assert.Equal("¡Gracias por jugar!", Label("Credi6"));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void PlayLoadsItsLevelExitShowsTheConfirmationCancelHidesItQuitQuits ()
+	{
+		Play.Scene("menu");
+		Play.Run("wait 0.1");
+		Assert.False(Shown("Cancel"));
+		Play.Run("tap Exit");
+		Assert.True(Shown("Cancel") && Shown("Quit"));
+		Play.Run("tap Cancel");
+		Assert.False(Shown("Cancel") || Shown("Quit"));
+		Play.Run("key escape");
+		Assert.True(Shown("Quit"));
+		Play.Run("tap Quit");
+		Assert.True(Application.quitRequested);
+		Assert.Contains("quit", Play.Printed);
+
+		Play.Scene("menu");
+		Time.timeScale = 0;
+		Play.Run("tap Play");
+		Assert.Equal(3, Application.levelRequested);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Empty(Engine.Errors);
+	}
 }
