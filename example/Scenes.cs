@@ -241,6 +241,16 @@ public static class Scenes
 		exit.exitTex = Tex("Exit", 0.25f, 0.1f, 0.1f, 0.15f, menu);
 		Add<CanceloMenu>(Tex("Cancel", 0.1f, 0.3f, 0.1f, 0.15f, exit.gameObject).gameObject).miBoton = exit.gameObject;
 		Add<Salir>(Tex("Quit", 0.25f, 0.3f, 0.1f, 0.15f, exit.gameObject).gameObject);
+
+		// the notice, the options group with the level buttons and the way back to the game
+		GameObject notice = Obj("NoticeBoard", Vector3.zero);
+		Add<AvisoOut>(Tex("Notice", 0.4f, 0.3f, 0.1f, 0.15f, notice).gameObject).mio = notice;
+		GameObject group = Obj("OptionGroup", Vector3.zero);
+		Add<OptionMenu>(group).muestroOpt = true;
+		var levels = Add<NivelesChange>(group);
+		levels.LevelMenos = Tex("LevelMenos", 0.7f, 0.9f, 0.1f, 0.15f, group);
+		levels.LevelMas = Tex("LevelMas", 0.85f, 0.9f, 0.1f, 0.15f, group);
+		Add<SalirJuego>(Tex("BackToGame", 0.85f, 0.3f, 0.1f, 0.15f, group).gameObject).escena = 3;
 	}
 
 	// --- the intro film (issue 7) ---

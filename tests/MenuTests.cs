@@ -50,6 +50,7 @@ public class MenuTests
 		Scenes.Start("level");
 		Play.Run("hold CameraJoystick 60 0 1");
 		Assert.Equal(300, Scenes.Find("MainCamera").transform.eulerAngles.y, 0);
+		Assert.Empty(Engine.Errors);
 		Scenes.Start("menu");
 		Play.Run("wait 0.1");
 		Assert.Equal("Alta", Label("QualityLabel"));
@@ -88,6 +89,7 @@ public class MenuTests
 		Play.Run("tap Quit");
 		Assert.True(Application.quitRequested);
 		Assert.Contains("quit", Play.Printed);
+		Assert.Empty(Engine.Errors);
 
 		Play.Scene("menu");
 		Time.timeScale = 0;
@@ -95,5 +97,27 @@ public class MenuTests
 		Assert.Equal(3, Application.levelRequested);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void NoticeOptionGroupLevelButtonsAndBackToTheGame ()
+	{
+		Play.Scene("menu");
+		Play.Run("wait 0.1", "tap Notice");
+		Assert.False(Shown("NoticeBoard"));
+		Assert.True(Shown("LevelMas") && Shown("BackToGame"));
+		Named("OptionGroup").GetComponent<OptionMenu>().muestroOpt = false;
+		Play.Run("wait 0.1");
+		Assert.False(Shown("LevelMas") || Shown("LevelMenos") || Shown("BackToGame"));
+		Named("OptionGroup").GetComponent<OptionMenu>().muestroOpt = true;
+		Play.Run("wait 0.1", "tap LevelMas");
+		Assert.Equal(2, Application.levelRequested);
+		Assert.Empty(Engine.Errors);
+		foreach (var run in new[] { new object[] { "tap LevelMenos", 0 }, new object[] { "tap BackToGame", 3 } }) {
+			Play.Scene("menu");
+			Play.Run((string)run[0]);
+			Assert.Equal(run[1], Application.levelRequested);
+			Assert.Empty(Engine.Errors);
+		}
 	}
 }
