@@ -22,7 +22,7 @@ public static class Scenes
 		Engine.Reset();
 		build();
 		Engine.Begin();
-		if (name == "level") Find("Player").SendMessage("Levantada");
+		if (name == "level") { Engine.Frame(); Find("Player").SendMessage("Levantada"); }
 		return true;
 	}
 
@@ -187,6 +187,74 @@ public static class Scenes
 
 	static void LevelPause ()
 	{
+		GameObject player = Find("Player"), main = Find("MainCamera");
+		var click = new AudioClip("click");
+
+		// the pause menu's root (PausaB shows it) and, under PauseMenu's one child, its panels
+		GameObject root = Obj("PauseMenu", Vector3.zero);
+		Add<PauseMenu>(root);
+		GameObject panels = Obj("PausePanels", Vector3.zero, root);
+		root.SetActive(false);
+		GameObject menu = Obj("MenuPanel", Vector3.zero, panels), options = Obj("OptionsPanel", Vector3.zero, panels);
+		GameObject language = Obj("LanguagePanel", Vector3.zero, panels), controls = Obj("ControlsPanel", Vector3.zero, panels);
+		GameObject graphics = Obj("GraphicsPanel", Vector3.zero, panels), howTo = Obj("HowToPlayPanel", Vector3.zero, panels);
+
+		// CtrlEstadosGame first, so that the stored quality is set before the settings scripts wake
+		GameObject ctrl = Obj("PauseController", Vector3.zero);
+		Add<AudioSource>(ctrl);
+		Add<GUIText>(ctrl).transform.position = new Vector3(0.4f, 0.1f, 0);
+		var states = Add<CtrlEstadosGame>(ctrl);
+		GameObject pauseButton = Tex("PauseButton", 0.05f, 0.9f, 0.08f, 0.1f).gameObject;
+		GUITexture marco = Tex("Marco", 0.4f, 0.5f, 0.5f, 0.7f);
+		GUITexture guide = Tex("Guide", 0.72f, 0.69f, 0.18f, 0.2f);
+		Add<Pistas>(guide.gameObject);
+		guide.gameObject.SetActive(false);
+		states.tbObMen = new[] { menu }; states.tbObOp = new[] { options }; states.tbObIdio = new[] { language };
+		states.tbObCtrl = new[] { controls }; states.tbObGraph = new[] { graphics }; states.tbObComo = new[] { howTo };
+		states.tbObSocial = new GameObject[0];
+		states.reanudar = Tex("ResumeButton", 0.25f, 0.75f, 0.08f, 0.1f, menu);
+		states.OptionBu = Tex("OptionsButton", 0.25f, 0.62f, 0.08f, 0.1f, menu);
+		states.ComoJG = Tex("HowToPlayButton", 0.25f, 0.49f, 0.08f, 0.1f, menu);
+		states.Salirjueg = Tex("QuitButton", 0.25f, 0.36f, 0.08f, 0.1f, menu);
+		states.Idioma = Tex("LanguageButton", 0.35f, 0.75f, 0.08f, 0.1f, options);
+		states.Controles = Tex("ControlsButton", 0.35f, 0.62f, 0.08f, 0.1f, options);
+		states.Grafis = Tex("GraphicsButton", 0.35f, 0.49f, 0.08f, 0.1f, options);
+		states.Salirop = Tex("BackButton", 0.35f, 0.36f, 0.08f, 0.1f, options);
+		states.subti = Tex("SubtitlesButton", 0.45f, 0.75f, 0.08f, 0.1f, language);
+		states.Tinvejex = Tex("AxisXButton", 0.45f, 0.62f, 0.08f, 0.1f, controls).gameObject;
+		states.Tinvejey = Tex("AxisYButton", 0.45f, 0.49f, 0.08f, 0.1f, controls).gameObject;
+		states.textejex = Text("AxisXText", 0.52f, 0.62f, controls);
+		states.textejey = Text("AxisYText", 0.52f, 0.49f, controls);
+		states.TQuality = Tex("QualityButton", 0.45f, 0.36f, 0.08f, 0.1f, graphics).gameObject;
+		states.TAntialias = Tex("ParticlesButton", 0.45f, 0.23f, 0.08f, 0.1f, graphics).gameObject;
+		states.textohd = Text("QualityText", 0.52f, 0.36f, graphics);
+		states.textopart = Text("ParticlesText", 0.52f, 0.23f, graphics);
+		states.tutos = Tex("TutorialButton", 0.55f, 0.75f, 0.08f, 0.1f, howTo);
+		states.siguia = Tex("GuideButton", 0.55f, 0.62f, 0.08f, 0.1f, howTo);
+		states.pausa = pauseButton.guiTexture; states.Marco = marco; states.audioclick = click;
+		states.miguia = guide.gameObject; states.pauboton = pauseButton;
+
+		// the pause button with the camera button, and the main camera's two modes
+		Add<AudioSource>(pauseButton);
+		var pausaB = Add<PausaB>(pauseButton);
+		var zoom = Add<ZoomCameraPenelope>(main);
+		zoom.origin = Find("Neck").transform; zoom.zoom = 4; zoom.enabled = false;
+		var smooth = Add<ZoomCam2>(main);
+		smooth.target = player.transform; smooth.enabled = false;
+		pausaB.micam = main.camera; pausaB.Marco = marco; pausaB.audioclick = click; pausaB.controlador = root;
+		pausaB.contador = Find("GameController").guiText; pausaB.targetn = player.transform;
+
+		// DesactivarPausa over the camera controls
+		GameObject hud = Obj("CameraControls", Vector3.zero);
+		Add<DesactivarPausa>(hud).Chica = player.transform;
+		Find("CameraJoystick").transform.parent = hud.transform;
+		pausaB.camerabu = Tex("CameraButton", 0.95f, 0.9f, 0.08f, 0.1f, hud);
+
+		// the escape pause: Pausa on its own button, PauseMenu with its children
+		Add<Pausa>(Tex("EscapeButton", 0.05f, 0.6f, 0.08f, 0.1f).gameObject);
+		GameObject escMenu = Obj("EscapeMenu", Vector3.zero);
+		Add<PauseMenu>(escMenu);
+		Text("EscapeMenuText", 0.5f, 0.6f, escMenu).text = "Pausa";
 	}
 
 	// --- the main menu (issue 6) ---

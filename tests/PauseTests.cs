@@ -1,0 +1,67 @@
+using UnityEngine;
+using Xunit;
+
+public class PauseTests
+{
+	/// <summary>The level on the PlayerPrefs that the main menu leaves, elejex given.</summary>
+	static void Level (float ejex = 100)
+	{
+		Play.Scene("level");
+		PlayerPrefs.SetFloat("elejex", ejex);
+		PlayerPrefs.SetFloat("elejey", -100);
+		Assert.True(Scenes.Start("level"));
+		Play.Run("wait 0.1");
+	}
+
+	static bool Shown (string name) { return Scenes.Find(name) != null; }
+
+	[Fact]
+	public void PauseMenuPanelsSettingsAndResume ()
+	{
+		Level();
+		Play.Run("tap PauseButton");
+		Assert.Equal(0.01f, Time.timeScale);
+		Assert.True(Scenes.Find("Marco").guiTexture.enabled);
+		Assert.False(Scenes.Find("GameController").guiText.enabled);
+		Assert.True(Shown("PauseMenu") && Shown("MenuPanel") && !Shown("OptionsPanel"));
+		Assert.False(Shown("CameraButton"));
+		Play.Run("tap OptionsButton", "tap LanguageButton", "tap SubtitlesButton");
+		Assert.Equal(1, PlayerPrefs.GetInt("subti"));
+		Play.Run("tap ControlsButton", "tap AxisXButton", "tap AxisYButton");
+		Assert.Equal(-100, PlayerPrefs.GetFloat("elejex"));
+		Assert.Equal(100, PlayerPrefs.GetFloat("elejey"));
+		GUIText x = Scenes.Find("AxisXText").guiText, y = Scenes.Find("AxisYText").guiText;
+		Assert.Equal(("joy horizontal -", Color.magenta), (x.text, x.color));
+		Assert.Equal(("joy vertical +", Color.green), (y.text, y.color));
+		Play.Run("tap GraphicsButton", "tap QualityButton", "tap ParticlesButton");
+		Assert.Equal(("Media", 1), (Scenes.Find("QualityText").guiText.text, PlayerPrefs.GetInt("Quality")));
+		Assert.Equal((1, Color.green), (PlayerPrefs.GetInt("Particulas"), Scenes.Find("ParticlesText").guiText.color));
+		Assert.Contains("PauseController: Debes reiniciar la escena para aplicar cambios", Play.Printed);
+		Play.Run("tap BackButton");
+		Assert.True(Shown("MenuPanel") && !Shown("OptionsPanel") && !Shown("GraphicsPanel"));
+		Play.Run("tap ResumeButton", "wait 0.1");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Scenes.Find("Marco").guiTexture.enabled || Shown("MenuPanel") || DesactivarPausa.Ocupado);
+		Assert.True(Shown("CameraButton") && Scenes.Find("GameController").guiText.enabled);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void HowToPlayGuideQuitAndTutorial ()
+	{
+		Level();
+		Play.Run("tap PauseButton", "tap HowToPlayButton");
+		Assert.True(Shown("HowToPlayPanel") && Shown("MenuPanel"));
+		Play.Run("tap GuideButton");
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shown("Guide") && !Shown("PauseButton") && !Shown("HowToPlayPanel"));
+		Play.Run("tap Guide", "wait 0.1");
+		Assert.True(!Shown("Guide") && Shown("PauseButton"));
+		Play.Run("tap PauseButton", "tap QuitButton");
+		Assert.Equal(1, Application.levelRequested);
+		Level();
+		Play.Run("tap PauseButton", "tap HowToPlayButton", "tap TutorialButton");
+		Assert.Equal((2, 1f, 0), ((int)Application.levelRequested, Time.timeScale, PlayerPrefs.GetInt("Nivel", 9)));
+		Assert.Empty(Engine.Errors);
+	}
+}
