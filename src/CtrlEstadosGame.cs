@@ -89,6 +89,7 @@ public class CtrlEstadosGame : MonoBehaviour {
 		ejex = PlayerPrefs.GetFloat("elejex");
 		ejey = PlayerPrefs.GetFloat("elejey");
 		//usadoejes, comprueba si ya hemos usado el botón de los ejes(crea la variable)
+		usadoejes = PlayerPrefs.HasKey("elejex");
 		if (!usadoejes) {
 			PlayerPrefs.SetFloat("elejex", 100);
 			PlayerPrefs.SetFloat("elejey", -100);

@@ -64,4 +64,22 @@ public class PauseTests
 		Assert.Equal((2, 1f, 0), ((int)Application.levelRequested, Time.timeScale, PlayerPrefs.GetInt("Nivel", 9)));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void CameraJoystickFollowsTheAxisPrefs ()
+	{
+		Level();
+		Transform pivot = Scenes.Find("CameraPivot").transform;
+		Play.Run("hold CameraJoystick 60 0 1");
+		Assert.Equal(60, pivot.eulerAngles.y, 1);
+		Level(-100);
+		pivot = Scenes.Find("CameraPivot").transform;
+		Play.Run("hold CameraJoystick 60 0 1");
+		Assert.Equal(300, pivot.eulerAngles.y, 1);
+		Level();
+		pivot = Scenes.Find("CameraPivot").transform;
+		Play.Run("hold CameraJoystick 0 60 0.5");
+		Assert.Equal(310, pivot.eulerAngles.x, 0);
+		Assert.Empty(Engine.Errors);
+	}
 }
