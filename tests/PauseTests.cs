@@ -82,4 +82,27 @@ public class PauseTests
 		Assert.Equal(310, pivot.eulerAngles.x, 0);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void CameraButtonStepsTheModes ()
+	{
+		Level();
+		Transform cam = Scenes.Find("MainCamera").transform, player = Scenes.Find("Player").transform;
+		var zoom = (ZoomCameraPenelope)cam.GetComponent(typeof(ZoomCameraPenelope));
+		var smooth = (ZoomCam2)cam.GetComponent(typeof(ZoomCam2));
+		GUITexture button = Scenes.Find("CameraButton").guiTexture;
+		Vector3 before = cam.position;
+		Play.Run("tap CameraButton");
+		Assert.Equal((1, true, false, Color.red), (PlayerPrefs.GetInt("CamMode"), zoom.enabled, smooth.enabled, button.color));
+		Assert.Equal(4, Vector3.Distance(before, cam.position), 1);
+		Play.Run("tap CameraButton", "wait 2");
+		Assert.Equal((2, false, true, Color.green), (PlayerPrefs.GetInt("CamMode"), zoom.enabled, smooth.enabled, button.color));
+		Assert.Equal(0, Vector3.Distance(player.TransformPoint(0, 3, -3), cam.position), 1);
+		Play.Run("tap CameraButton");
+		Assert.Equal((0, false, false, Color.blue), (PlayerPrefs.GetInt("CamMode"), zoom.enabled, smooth.enabled, button.color));
+		Assert.Equal(1, Vector3.Dot(cam.forward, (player.position - cam.position).normalized), 3);
+		Play.Run("tap CameraButton");
+		Assert.Equal((1, true), (PlayerPrefs.GetInt("CamMode"), zoom.enabled));
+		Assert.Empty(Engine.Errors);
+	}
 }
