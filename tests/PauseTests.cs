@@ -105,4 +105,15 @@ public class PauseTests
 		Assert.Equal((1, true), (PlayerPrefs.GetInt("CamMode"), zoom.enabled));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void EscapePausesAndResumes ()
+	{
+		Level();
+		Play.Run("key escape");
+		Assert.True(Time.timeScale == 0.01f && Shown("EscapeMenuText"));
+		Play.Run("key escape");
+		Assert.True(Time.timeScale == 1 && !Shown("EscapeMenuText"));
+		Assert.Empty(Engine.Errors);
+	}
 }
