@@ -116,6 +116,13 @@ public static class Host
 		Console.WriteLine("textures: " + string.Join(", ", shown.OfType<GUITexture>().Select(t => t.name)));
 		foreach (GUIText t in shown.OfType<GUIText>()) Console.WriteLine("text " + t.name + ": " + t.text);
 		foreach (string s in GUI.drawn) Console.WriteLine("gui " + s);
+		var covering = shown.OfType<GUITexture>().Where(t => { Rect r = t.GetScreenRect(); return r.xMin <= 0 && r.yMin <= 0 && r.xMax >= Screen.width && r.yMax >= Screen.height; });
+		Console.WriteLine("covering the screen: " + string.Join(", ", covering.Select(t => t.name + " alpha " + t.color.a.ToString("F2") + " scale " + t.transform.localScale)));
+		foreach (Renderer r in UnityEngine.Object.FindObjectsOfType(typeof(Renderer)).Cast<Renderer>().Where(r => r.material.shader != null))
+			Console.WriteLine("shader " + r.name + ": " + r.material.shader.name);
+		var emitters = UnityEngine.Object.FindObjectsOfType(typeof(ParticleEmitter)).Cast<ParticleEmitter>().Select(e => e.name + (e.emit ? " on" : " off"));
+		Console.WriteLine("particles: " + string.Join(", ", emitters.Concat(UnityEngine.Object.FindObjectsOfType(typeof(ParticleSystem)).Cast<ParticleSystem>().Select(p => p.name + (p.enableEmission ? " on" : " off")))));
+		if (Camera.main) Console.WriteLine("main camera cull distances: " + string.Join(" ", Camera.main.layerCullDistances.Select((d, i) => d > 0 ? i + ":" + d : null).Where(d => d != null)));
 		Console.WriteLine("time scale " + Time.timeScale);
 		Console.WriteLine("prefs: " + PlayerPrefs.Dump());
 	}

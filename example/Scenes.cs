@@ -255,6 +255,27 @@ public static class Scenes
 		GameObject escMenu = Obj("EscapeMenu", Vector3.zero);
 		Add<PauseMenu>(escMenu);
 		Text("EscapeMenuText", 0.5f, 0.6f, escMenu).text = "Pausa";
+
+		// settings applied when the level starts: shaders, atmosphere, particles, cull distances, screen fit
+		GameObject scenery = Obj("Scenery", Vector3.zero);
+		Add<MeshRenderer>(Obj("Wall", new Vector3(10, 0, 10), scenery));
+		Add<MeshRenderer>(Obj("Floor", Vector3.zero, scenery));
+		Add<CambiaMatTex>(scenery);
+		GameObject fog = Obj("AtmosFog", new Vector3(0, 5, 20));
+		Add<ParticleEmitter>(fog);
+		var extras = Add<DesacExtras>(Obj("Extras", Vector3.zero));
+		extras.Domo = Obj("Dome", Vector3.zero);
+		extras.PartiAtmos = new[] { fog, Obj("AtmosDust", new Vector3(0, 1, 20)) };
+		Add<ParticleEmitter>(Obj("Embers", new Vector3(5, 0, 30)));
+		GameObject smoke = Obj("Smoke", new Vector3(-5, 0, 30));
+		Add<ParticleSystem>(smoke);
+		Add<ParticlesHumo>(smoke);
+		Add<ParticlesOff>(Obj("ParticlesOff", Vector3.zero));
+		var cull = Add<CullLayers>(Obj("CullLayers", Vector3.zero));
+		cull.Distances[8] = 40; cull.Distances[9] = 80;
+		var fit = Add<SetupScale>(Tex("ScreenFit", 0.5f, 0.5f, 1, 1).gameObject);
+		fit.aspectRatioTypeInEditorMode = AspectRatioExtended.iPhone;
+		Add<TopeScreen>(Tex("ScreenEdge", 0, 0, 0, 0).gameObject);
 	}
 
 	// --- the main menu (issue 6) ---

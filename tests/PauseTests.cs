@@ -4,9 +4,11 @@ using Xunit;
 public class PauseTests
 {
 	/// <summary>The level on the PlayerPrefs that the main menu leaves, elejex given.</summary>
-	static void Level (float ejex = 100)
+	static void Level (float ejex = 100, int quality = 0, int particles = 0)
 	{
 		Play.Scene("level");
+		PlayerPrefs.SetInt("Quality", quality);
+		PlayerPrefs.SetInt("Particulas", particles);
 		PlayerPrefs.SetFloat("elejex", ejex);
 		PlayerPrefs.SetFloat("elejey", -100);
 		Assert.True(Scenes.Start("level"));
@@ -114,6 +116,27 @@ public class PauseTests
 		Assert.True(Time.timeScale == 0.01f && Shown("EscapeMenuText"));
 		Play.Run("key escape");
 		Assert.True(Time.timeScale == 1 && !Shown("EscapeMenuText"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void SettingsAppliedWhenTheLevelStarts ()
+	{
+		Level();
+		Assert.Equal("Mobile/Bumped Diffuse", Scenes.Find("Wall").renderer.material.shader.name);
+		Assert.False(Shown("AtmosFog") || Scenes.Find("Embers").GetComponent<ParticleEmitter>().emit || Scenes.Find("Smoke").particleSystem.enableEmission);
+		Assert.Equal(40, Camera.main.layerCullDistances[8]);
+		Assert.Equal(new Rect(0, 0, 960, 640), Scenes.Find("ScreenEdge").guiTexture.GetScreenRect());
+		Assert.Equal(1, Scenes.Find("ScreenFit").transform.localScale.y);
+		Assert.True(Scenes.Find("Fader").guiTexture.enabled);
+		Play.Run("wait 1");
+		Assert.False(Scenes.Find("Fader").guiTexture.enabled);
+		Assert.Equal(0, Scenes.Find("Fader").guiTexture.color.a);
+		Screen.width = 1024; Screen.height = 768;
+		try { Level(100, 2, 1); } finally { Screen.width = 960; Screen.height = 640; }
+		Assert.Equal("Bumped Diffuse", Scenes.Find("Floor").renderer.material.shader.name);
+		Assert.True(Shown("AtmosFog") && Scenes.Find("Embers").GetComponent<ParticleEmitter>().emit && Scenes.Find("Smoke").particleSystem.enableEmission);
+		Assert.Equal(0.889f, Scenes.Find("ScreenFit").transform.localScale.y, 3);
 		Assert.Empty(Engine.Errors);
 	}
 }
