@@ -115,6 +115,7 @@ public static class Host
 		var shown = UnityEngine.Object.FindObjectsOfType(typeof(GUIElement)).Cast<GUIElement>().Where(e => e.enabled).ToList();
 		Console.WriteLine("textures: " + string.Join(", ", shown.OfType<GUITexture>().Select(t => t.name)));
 		foreach (GUIText t in shown.OfType<GUIText>()) Console.WriteLine("text " + t.name + ": " + t.text);
+		if (GUI.skin != null) Console.WriteLine("gui skin " + GUI.skin.name);
 		foreach (string s in GUI.drawn) Console.WriteLine("gui " + s);
 		Console.WriteLine("time scale " + Time.timeScale);
 		Console.WriteLine("prefs: " + PlayerPrefs.Dump());

@@ -211,5 +211,8 @@ public static class Scenes
 
 	static void Demos ()
 	{
+		var menu = Add<ControllerMenu>(Obj("SceneMenu", Vector3.zero));
+		menu.skinIPhone3 = new GUISkin { name = "SkinIPhone3" };
+		menu.skinIPhone4 = new GUISkin { name = "SkinIPhone4" };
 	}
 }

@@ -1,0 +1,34 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class DemoTests
+{
+	[Fact]
+	public void SceneMenuListsEightScenesAndLoadsTheThirdByName ()
+	{
+		Play.Scene("demos");
+		Play.Run("wait 0.02");
+		var menu = (ControllerMenu)Scenes.Find("SceneMenu").GetComponent(typeof(ControllerMenu));
+		Assert.Same(menu.skinIPhone4, GUI.skin);
+		var buttons = GUI.drawn.Where(s => s.Contains("Joystik") || s.Contains("Joystick")).ToList();
+		Assert.Equal(8, buttons.Count);
+		Assert.StartsWith("button \"Dynamic Joystick - Touch Visible - Linear - No Button\" (x:96.00, y:185.60", buttons[2]);
+		Play.Run("click 480 430");
+		Assert.Equal("3 DemoSceneDynamicJoystikTouchVisibleNoExtraButton", Application.levelRequested);
+		Engine.Frame();
+		Assert.DoesNotContain(GUI.drawn, s => s.Contains("Joystick"));
+		Assert.Contains(GUI.drawn, s => s.StartsWith("label \"Loading...\""));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void SceneMenuTakesTheSmallSkinOnANarrowScreen ()
+	{
+		Play.Scene("demos");
+		Screen.width = 480;
+		try { Play.Run("wait 0.02"); } finally { Screen.width = 960; }
+		Assert.Same(((ControllerMenu)Scenes.Find("SceneMenu").GetComponent(typeof(ControllerMenu))).skinIPhone3, GUI.skin);
+		Assert.Empty(Engine.Errors);
+	}
+}
