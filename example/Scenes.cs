@@ -214,5 +214,14 @@ public static class Scenes
 		var menu = Add<ControllerMenu>(Obj("SceneMenu", Vector3.zero));
 		menu.skinIPhone3 = new GUISkin { name = "SkinIPhone3" };
 		menu.skinIPhone4 = new GUISkin { name = "SkinIPhone4" };
+
+		// the GUI button (bottom left) and the button status of A, B and C (D not given)
+		var boton = Add<BotonGUI>(Obj("BotonGUI", Vector3.zero));
+		boton.posicion_x = 0.02f; boton.posicion_y = 0.9f; boton.escala_x = 0.2f; boton.escala_y = 0.05f;
+		var debug = Add<GUIDebug>(Obj("GUIDebug", Vector3.zero));
+		debug.skinIPhone3 = menu.skinIPhone3; debug.skinIPhone4 = menu.skinIPhone4;
+		debug.guiTextureTransformButtonA = Button("ButtonA", 0.95f, 0.1f, null, null).transform;
+		debug.guiTextureTransformButtonB = Button("ButtonB", 0.95f, 0.3f, null, null).transform;
+		debug.guiTextureTransformButtonC = Button("ButtonC", 0.95f, 0.5f, null, null).transform;
 	}
 }

@@ -40,5 +40,12 @@ public class GUIDebug : MonoBehaviour{
 		return status;
 	}
 	
+	// Muestra el estado de cada boton; sin esto nadie llama a getStatusOfButton
+	public virtual void OnGUI() {
+		GUI.skin = isIPhone4 ? skinIPhone4 : skinIPhone3;
+		GUI.Label(new Rect(0, 0, Screen.width * 0.5f, Screen.height * 0.05f), "A: " + getStatusOfButton(guiTextureTransformButtonA) + " B: " + getStatusOfButton(guiTextureTransformButtonB)
+			+ " C: " + getStatusOfButton(guiTextureTransformButtonC) + " D: " + getStatusOfButton(guiTextureTransformButtonD));
+	}
+	
 	public virtual void Main() {}
 }

@@ -25,10 +25,26 @@ public class DemoTests
 	[Fact]
 	public void SceneMenuTakesTheSmallSkinOnANarrowScreen ()
 	{
-		Play.Scene("demos");
 		Screen.width = 480;
-		try { Play.Run("wait 0.02"); } finally { Screen.width = 960; }
+		try { Play.Scene("demos"); Play.Run("wait 0.02"); } finally { Screen.width = 960; }
 		Assert.Same(((ControllerMenu)Scenes.Find("SceneMenu").GetComponent(typeof(ControllerMenu))).skinIPhone3, GUI.skin);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void GuiButtonIsDrawnAndButtonStatusFollowsTheTouch ()
+	{
+		Play.Scene("demos");
+		Rect r = Scenes.Find("ButtonA").guiTexture.GetScreenRect();
+		Input.touches = new[] { new Touch { position = new Vector2(r.x + 5, r.y + 5), phase = TouchPhase.Began } };
+		Host.Frames(1);
+		Input.touches = new Touch[0];
+		Assert.Contains("button \"ESO ES TODO\" (x:19.20, y:576.00, width:192.00, height:48.00)", GUI.drawn);
+		Assert.Contains(GUI.drawn, s => s.StartsWith("label \"A: Pressed B:  -  C:  -  D: None\""));
+		var debug = (GUIDebug)Scenes.Find("GUIDebug").GetComponent(typeof(GUIDebug));
+		Assert.Equal("Pressed", debug.getStatusOfButton(debug.guiTextureTransformButtonA));
+		Host.Frames(1);
+		Assert.Equal(" - ", debug.getStatusOfButton(debug.guiTextureTransformButtonA));
 		Assert.Empty(Engine.Errors);
 	}
 }
