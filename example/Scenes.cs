@@ -223,5 +223,9 @@ public static class Scenes
 		debug.guiTextureTransformButtonA = Button("ButtonA", 0.95f, 0.1f, null, null).transform;
 		debug.guiTextureTransformButtonB = Button("ButtonB", 0.95f, 0.3f, null, null).transform;
 		debug.guiTextureTransformButtonC = Button("ButtonC", 0.95f, 0.5f, null, null).transform;
+
+		// the FPS counter, and one left without its GUIText
+		Add<FramesPerSecond>(Text("FPS", 0.8f, 0.95f).gameObject);
+		Add<FramesPerSecond>(Obj("FPSWithoutText", Vector3.zero));
 	}
 }

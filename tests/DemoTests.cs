@@ -47,4 +47,18 @@ public class DemoTests
 		Assert.Equal(" - ", debug.getStatusOfButton(debug.guiTextureTransformButtonA));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void FpsCounterShowsTheAverageEveryHalfSecondAndNeedsAGuiText ()
+	{
+		Play.Scene("demos");
+		GUIText text = Scenes.Find("FPS").guiText;
+		Play.Run("wait 0.45");
+		Assert.Equal("", text.text);
+		Play.Run("wait 0.1");
+		Assert.Equal("Fps : 60.00 LoD : " + QualitySettings.shadowDistance, text.text);
+		Assert.Contains("FramesPerSecond needs a GUIText component!", Play.Printed);
+		Assert.False(((Behaviour)Scenes.Find("FPSWithoutText").GetComponent(typeof(FramesPerSecond))).enabled);
+		Assert.Empty(Engine.Errors);
+	}
 }
