@@ -227,5 +227,13 @@ public static class Scenes
 		// the FPS counter, and one left without its GUIText
 		Add<FramesPerSecond>(Text("FPS", 0.8f, 0.95f).gameObject);
 		Add<FramesPerSecond>(Obj("FPSWithoutText", Vector3.zero));
+
+		// the reflected shot: the main camera looks 30 degrees down, so a click at the top edge
+		// shoots level from the gun, head-on at the wall's face 20 ahead
+		GameObject main = Obj("MainCamera", new Vector3(0, 2, -10), null, "MainCamera");
+		main.transform.rotation = Quaternion.Euler(30, 0, 0);
+		Add<Camera>(main);
+		Add<TestNormal>(main).gunObj = Obj("Gun", new Vector3(0, 2, -10), main).transform;
+		Add<BoxCollider>(Obj("Wall", new Vector3(0, 2, 10.5f))).size = new Vector3(4, 4, 1);
 	}
 }

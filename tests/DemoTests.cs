@@ -61,4 +61,17 @@ public class DemoTests
 		Assert.False(((Behaviour)Scenes.Find("FPSWithoutText").GetComponent(typeof(FramesPerSecond))).enabled);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void ShotAtTheWallPrintsTheDotOfShotAndReflection ()
+	{
+		Play.Scene("demos");
+		Play.Run("wait 0.02");
+		int before = Play.Printed.Count;
+		Play.Run("click 480 640");
+		Assert.Equal(new[] { "-400" }, Play.Printed.Skip(before));
+		Play.Run("click 10 320");
+		Assert.Equal(before + 1, Play.Printed.Count);
+		Assert.Empty(Engine.Errors);
+	}
 }
