@@ -235,5 +235,14 @@ public static class Scenes
 		Add<Camera>(main);
 		Add<TestNormal>(main).gunObj = Obj("Gun", new Vector3(0, 2, -10), main).transform;
 		Add<BoxCollider>(Obj("Wall", new Vector3(0, 2, 10.5f))).size = new Vector3(4, 4, 1);
+
+		// a camera orbiting its target, and one turning about its pivot while a box lies 1 ahead
+		GameObject orbit = Obj("OrbitCamera", new Vector3(100, 5, -10));
+		Add<Camera>(orbit).depth = 1;
+		Add<Rotar>(orbit).target = Obj("OrbitTarget", new Vector3(100, 0, 0)).transform;
+		GameObject turning = Obj("TurningCamera", new Vector3(200, 0, -5), Obj("TurningPivot", new Vector3(200, 0, 0)));
+		Add<Camera>(turning).depth = 2;
+		Add<rotacam>(turning).dist = 2;
+		Add<BoxCollider>(Obj("Obstacle", new Vector3(200, 0, -4))).size = new Vector3(1, 1, 0.2f);
 	}
 }

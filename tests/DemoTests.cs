@@ -74,4 +74,20 @@ public class DemoTests
 		Assert.Equal(before + 1, Play.Printed.Count);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void OrbitingCamerasGoRoundTheirTargetAndTurnAwayFromABox ()
+	{
+		Play.Scene("demos");
+		Transform orbit = Scenes.Find("OrbitCamera").transform, target = Scenes.Find("OrbitTarget").transform;
+		Transform turning = Scenes.Find("TurningCamera").transform, pivot = Scenes.Find("TurningPivot").transform;
+		Vector3 start = orbit.position - target.position;
+		Play.Run("wait 1");
+		Assert.Equal(0, Vector3.Distance(target.position + Quaternion.Euler(0, 36, 0) * start, orbit.position), 2);
+		Assert.Equal(0, Vector3.Angle(orbit.forward, target.position - orbit.position), 1);
+		// 180 degrees a second, 3 a frame, until the box leaves the forward ray (dist 2) after three
+		Assert.Equal(9, turning.eulerAngles.x, 2);
+		Assert.Equal(5, Vector3.Distance(turning.position, pivot.position), 3);
+		Assert.Empty(Engine.Errors);
+	}
 }
