@@ -358,5 +358,38 @@ public static class Scenes
 
 	static void Demos ()
 	{
+		var menu = Add<ControllerMenu>(Obj("SceneMenu", Vector3.zero));
+		menu.skinIPhone3 = new GUISkin { name = "SkinIPhone3" };
+		menu.skinIPhone4 = new GUISkin { name = "SkinIPhone4" };
+
+		// the GUI button (bottom left) and the button status of A, B and C (D not given)
+		var boton = Add<BotonGUI>(Obj("BotonGUI", Vector3.zero));
+		boton.posicion_x = 0.02f; boton.posicion_y = 0.9f; boton.escala_x = 0.2f; boton.escala_y = 0.05f;
+		var debug = Add<GUIDebug>(Obj("GUIDebug", Vector3.zero));
+		debug.skinIPhone3 = menu.skinIPhone3; debug.skinIPhone4 = menu.skinIPhone4;
+		debug.guiTextureTransformButtonA = Button("ButtonA", 0.95f, 0.1f, null, null).transform;
+		debug.guiTextureTransformButtonB = Button("ButtonB", 0.95f, 0.3f, null, null).transform;
+		debug.guiTextureTransformButtonC = Button("ButtonC", 0.95f, 0.5f, null, null).transform;
+
+		// the FPS counter, and one left without its GUIText
+		Add<FramesPerSecond>(Text("FPS", 0.8f, 0.95f).gameObject);
+		Add<FramesPerSecond>(Obj("FPSWithoutText", Vector3.zero));
+
+		// the reflected shot: the main camera looks 30 degrees down, so a click at the top edge
+		// shoots level from the gun, head-on at the wall's face 20 ahead
+		GameObject main = Obj("MainCamera", new Vector3(0, 2, -10), null, "MainCamera");
+		main.transform.rotation = Quaternion.Euler(30, 0, 0);
+		Add<Camera>(main);
+		Add<TestNormal>(main).gunObj = Obj("Gun", new Vector3(0, 2, -10), main).transform;
+		Add<BoxCollider>(Obj("Wall", new Vector3(0, 2, 10.5f))).size = new Vector3(4, 4, 1);
+
+		// a camera orbiting its target, and one turning about its pivot while a box lies 1 ahead
+		GameObject orbit = Obj("OrbitCamera", new Vector3(100, 5, -10));
+		Add<Camera>(orbit).depth = 1;
+		Add<Rotar>(orbit).target = Obj("OrbitTarget", new Vector3(100, 0, 0)).transform;
+		GameObject turning = Obj("TurningCamera", new Vector3(200, 0, -5), Obj("TurningPivot", new Vector3(200, 0, 0)));
+		Add<Camera>(turning).depth = 2;
+		Add<rotacam>(turning).dist = 2;
+		Add<BoxCollider>(Obj("Obstacle", new Vector3(200, 0, -4))).size = new Vector3(1, 1, 0.2f);
 	}
 }
