@@ -22,7 +22,8 @@ public static class Scenes
 		Engine.Reset();
 		build();
 		Engine.Begin();
-		if (name == "level") { Engine.Frame(); Find("Player").SendMessage("Levantada"); }
+		// the player's first clip sends Levantada after the first frame; one more frame shows what it frees
+		if (name == "level") { Engine.Frame(); Find("Player").SendMessage("Levantada"); Engine.Frame(); }
 		return true;
 	}
 
