@@ -175,6 +175,14 @@ public static class Scenes
 
 	static void LevelItems ()
 	{
+		var game = Find("GameController").GetComponent<ControllerGameSimple>();
+		GameObject buttonA = Find("ButtonA");
+
+		// a battery ahead of the player, in a floor zone that allows the top view
+		Zone<RecogeBateria>("Battery", new Vector3(0, 1, 16), new Vector3(2, 2, 2));
+		Add<AudioSource>(Find("Battery"));
+		game.totalbateri = 1;
+		Zone<SueloCam>("FloorZone", new Vector3(0, 1, 16), new Vector3(8, 2, 16)).botonA = buttonA;
 	}
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---

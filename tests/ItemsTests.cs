@@ -1,0 +1,49 @@
+using UnityEngine;
+using Xunit;
+
+public class ItemsTests
+{
+	static ControllerGameSimple Game { get { return Scenes.Find("GameController").GetComponent<ControllerGameSimple>(); } }
+	static string Hud { get { return Scenes.Find("GameController").guiText.text; } }
+	static string Say (string key) { return LanguageManager.GetText(key); }
+
+	[Fact]
+	public void BatteryTorchAndTopViewSpendEnergy ()
+	{
+		Play.Scene("level");
+		Light torch = Scenes.Find("Torch").light;
+		var buttonA = Scenes.Find("ButtonA").GetComponent<ControllerGUIButton>();
+		GUIText energy = Scenes.Find("EnergyText").guiText;
+		Play.Run("tap ButtonB");
+		Assert.Equal(0, Game.energia);
+		Assert.Equal(Say("energi"), energy.text);
+		Assert.Equal(Say("ingame1"), Hud);
+		Play.Run("wait 3.1");
+		Assert.Equal("", Hud);
+		Play.Run("hold Joystick 0 60 2");
+		Assert.Equal("Bateria : 1/1", Hud);
+		Assert.True(buttonA.enabled);
+		Play.Run("wait 0.5");
+		Assert.Null(Scenes.Find("Battery"));
+		Assert.Equal("Power: 100%", energy.text);
+		Play.Run("tap ButtonB", "wait 5");
+		Assert.True(torch.enabled && torch.GetComponent<LensFlare>().enabled);
+		Assert.Equal("Power: 90%", energy.text);
+		Play.Run("tap ButtonA", "wait 1");
+		Assert.NotNull(Scenes.Find("TopCamera"));
+		Assert.Null(Scenes.Find("MainCamera"));
+		Assert.Equal(0.005f, RenderSettings.fogDensity);
+		Assert.False(torch.enabled);
+		Assert.Equal(85, Game.energia, 0);
+		Play.Run("tap ButtonA");
+		Assert.NotNull(Scenes.Find("MainCamera"));
+		Assert.Equal(0.015f, RenderSettings.fogDensity);
+		Play.Run("tap ButtonA", "tap ButtonB", "wait 18");
+		Assert.NotNull(Scenes.Find("MainCamera"));
+		Assert.Null(Scenes.Find("TopCamera"));
+		Assert.False(torch.enabled);
+		Play.Run("hold Joystick 0 60 1.5");
+		Assert.False(buttonA.enabled);
+		Assert.Empty(Engine.Errors);
+	}
+}
