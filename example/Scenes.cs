@@ -183,6 +183,9 @@ public static class Scenes
 		Add<AudioSource>(Find("Battery"));
 		game.totalbateri = 1;
 		Zone<SueloCam>("FloorZone", new Vector3(0, 1, 16), new Vector3(8, 2, 16)).botonA = buttonA;
+
+		// a key to the right
+		Add<AudioSource>(Zone<Recogida>("Key", new Vector3(15, 1, 0), new Vector3(4, 2, 4)).gameObject);
 	}
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---

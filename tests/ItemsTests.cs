@@ -46,4 +46,29 @@ public class ItemsTests
 		Assert.False(buttonA.enabled);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void KeyIsPickedUpAndAWallButtonGivesOne ()
+	{
+		Play.Scene("level");
+		var inventory = Scenes.Find("Player").GetComponent<PlayerInventory>();
+		var move = Scenes.Find("Player").GetComponent<CameraRelativeControlExt>();
+		Play.Run("hold Joystick 60 0 1.5", "tap ButtonB");
+		Assert.Equal(Say("ingame2"), Hud);
+		Assert.True(inventory.hasKey);
+		Play.Run("wait 0.6");
+		Assert.Null(Scenes.Find("Key"));
+		// the wall button: no script sets enbotones, the inspector would
+		Play.Run("wait 3");
+		inventory.hasKey = false;
+		Game.enbotones = true;
+		Play.Run("tap ButtonB");
+		Assert.Equal(MisEstados.EnBotones, move.MisEstados);
+		Assert.Equal(Say("ingame5"), Hud);
+		Assert.True(inventory.hasKey && DesactivarPausa.Ocupado);
+		Play.Run("send Player EndBoton");
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Assert.False(DesactivarPausa.Ocupado);
+		Assert.Empty(Engine.Errors);
+	}
 }
