@@ -71,4 +71,34 @@ public class ItemsTests
 		Assert.False(DesactivarPausa.Ocupado);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void LeverOpensTheDoorOnlyWithTheKey ()
+	{
+		Play.Scene("level");
+		GameObject player = Scenes.Find("Player"), lever = Scenes.Find("Lever"), cam = Scenes.Find("LeverCamera");
+		var hash = Scenes.Find("GameController").GetComponent<HashIDs>();
+		var door = Scenes.Find("Door").GetComponent<Animator>();
+		var inventory = player.GetComponent<PlayerInventory>();
+		var move = player.GetComponent<CameraRelativeControlExt>();
+		Play.Run("hold Joystick -60 60 4.24", "tap ButtonB");
+		Assert.Equal(2, cam.camera.depth);
+		Assert.Equal(Say("ingame6"), Hud);
+		Assert.False(door.GetBool(hash.openBool));
+		inventory.hasKey = true;
+		Play.Run("tap ButtonB");
+		Assert.Equal(Say("ingame5"), Hud);
+		Assert.Equal(MisEstados.EnPalanca, move.MisEstados);
+		Assert.True(door.GetBool(hash.openBool));
+		Assert.Single(door.GetComponent<AudioSource>().oneShots);
+		Assert.Equal(lever.transform.GetChild(2).position, player.transform.position);
+		Assert.True(lever.GetComponent<Animator>().GetBool(hash.BajoBool));
+		Play.Run("send Player EndPalan");
+		Assert.False(inventory.hasKey || DesactivarPausa.Ocupado);
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Play.Run("hold Joystick 60 -60 1");
+		Assert.False(cam.activeSelf);
+		Assert.Equal(1, cam.camera.depth);
+		Assert.Empty(Engine.Errors);
+	}
 }
