@@ -186,6 +186,12 @@ public static class Scenes
 
 		// a key to the right
 		Add<AudioSource>(Zone<Recogida>("Key", new Vector3(15, 1, 0), new Vector3(4, 2, 4)).gameObject);
+
+		// a trap behind: its zone shows two lasers, the exit zone hides them and closes the door
+		var lasers = new[] { Obj("TrapLaserA", new Vector3(-3, 2, -18)), Obj("TrapLaserB", new Vector3(3, 2, -18)) };
+		Zone<ActivaRay>("TrapZone", new Vector3(0, 1, -12), new Vector3(6, 2, 6)).valuesSi = lasers;
+		var trapExit = Zone<DesActivaRay>("TrapExit", new Vector3(0, 1, -24), new Vector3(6, 2, 6));
+		trapExit.valuesNO = lasers; trapExit.miPuerta = Find("Door"); trapExit.cierrouna = true;
 	}
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---

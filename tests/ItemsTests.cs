@@ -101,4 +101,26 @@ public class ItemsTests
 		Assert.Equal(1, cam.camera.depth);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void TrapShowsItsLasersAndItsExitHidesThemAndClosesTheDoor ()
+	{
+		Play.Scene("level");
+		GameObject a = Scenes.Find("TrapLaserA"), b = Scenes.Find("TrapLaserB");
+		var hash = Scenes.Find("GameController").GetComponent<HashIDs>();
+		var door = Scenes.Find("Door").GetComponent<Animator>();
+		Play.Run("wait 0.1");
+		Assert.False(a.activeSelf || b.activeSelf);
+		door.SetBool(hash.openBool, true);
+		Play.Run("hold Joystick 0 -60 1.2");
+		Assert.True(a.activeSelf && b.activeSelf);
+		Assert.Equal(Say("ingame4"), Hud);
+		Play.Run("wait 3");
+		Assert.Equal("", Hud);
+		Play.Run("hold Joystick 0 -60 1.8");
+		Assert.False(a.activeSelf || b.activeSelf);
+		Assert.False(door.GetBool(hash.openBool));
+		Assert.Single(door.GetComponent<AudioSource>().oneShots);
+		Assert.Empty(Engine.Errors);
+	}
 }
