@@ -192,6 +192,14 @@ public static class Scenes
 		Zone<ActivaRay>("TrapZone", new Vector3(0, 1, -12), new Vector3(6, 2, 6)).valuesSi = lasers;
 		var trapExit = Zone<DesActivaRay>("TrapExit", new Vector3(0, 1, -24), new Vector3(6, 2, 6));
 		trapExit.valuesNO = lasers; trapExit.miPuerta = Find("Door"); trapExit.cierrouna = true;
+
+		// one wall of each kind, tagged with its kind; the north one to the left
+		GameObject buttonC = Find("ButtonC");
+		Zone<ParedNorte>("WallNorth", new Vector3(-15, 1, 0), new Vector3(8, 10, 8), "ParedNorte").botonC = buttonC;
+		Zone<ParedSur>("WallSouth", new Vector3(-15, 1, -40), new Vector3(8, 10, 8), "ParedSur").botonC = buttonC;
+		Zone<ParedEste>("WallEast", new Vector3(-30, 1, -40), new Vector3(8, 10, 8), "ParedEste").botonC = buttonC;
+		Zone<ParedOeste>("WallWest", new Vector3(-45, 1, -40), new Vector3(8, 10, 8), "ParedOeste").botonC = buttonC;
+		Find("WallNorth").transform.rotation = Quaternion.Euler(0, 90, 0);
 	}
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---

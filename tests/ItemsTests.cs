@@ -6,6 +6,7 @@ public class ItemsTests
 	static ControllerGameSimple Game { get { return Scenes.Find("GameController").GetComponent<ControllerGameSimple>(); } }
 	static string Hud { get { return Scenes.Find("GameController").guiText.text; } }
 	static string Say (string key) { return LanguageManager.GetText(key); }
+	static HashIDs Hash { get { return Scenes.Find("GameController").GetComponent<HashIDs>(); } }
 
 	[Fact]
 	public void BatteryTorchAndTopViewSpendEnergy ()
@@ -77,22 +78,21 @@ public class ItemsTests
 	{
 		Play.Scene("level");
 		GameObject player = Scenes.Find("Player"), lever = Scenes.Find("Lever"), cam = Scenes.Find("LeverCamera");
-		var hash = Scenes.Find("GameController").GetComponent<HashIDs>();
 		var door = Scenes.Find("Door").GetComponent<Animator>();
 		var inventory = player.GetComponent<PlayerInventory>();
 		var move = player.GetComponent<CameraRelativeControlExt>();
 		Play.Run("hold Joystick -60 60 4.24", "tap ButtonB");
 		Assert.Equal(2, cam.camera.depth);
 		Assert.Equal(Say("ingame6"), Hud);
-		Assert.False(door.GetBool(hash.openBool));
+		Assert.False(door.GetBool(Hash.openBool));
 		inventory.hasKey = true;
 		Play.Run("tap ButtonB");
 		Assert.Equal(Say("ingame5"), Hud);
 		Assert.Equal(MisEstados.EnPalanca, move.MisEstados);
-		Assert.True(door.GetBool(hash.openBool));
+		Assert.True(door.GetBool(Hash.openBool));
 		Assert.Single(door.GetComponent<AudioSource>().oneShots);
 		Assert.Equal(lever.transform.GetChild(2).position, player.transform.position);
-		Assert.True(lever.GetComponent<Animator>().GetBool(hash.BajoBool));
+		Assert.True(lever.GetComponent<Animator>().GetBool(Hash.BajoBool));
 		Play.Run("send Player EndPalan");
 		Assert.False(inventory.hasKey || DesactivarPausa.Ocupado);
 		Assert.Equal(MisEstados.EnPose, move.MisEstados);
@@ -107,11 +107,10 @@ public class ItemsTests
 	{
 		Play.Scene("level");
 		GameObject a = Scenes.Find("TrapLaserA"), b = Scenes.Find("TrapLaserB");
-		var hash = Scenes.Find("GameController").GetComponent<HashIDs>();
 		var door = Scenes.Find("Door").GetComponent<Animator>();
 		Play.Run("wait 0.1");
 		Assert.False(a.activeSelf || b.activeSelf);
-		door.SetBool(hash.openBool, true);
+		door.SetBool(Hash.openBool, true);
 		Play.Run("hold Joystick 0 -60 1.2");
 		Assert.True(a.activeSelf && b.activeSelf);
 		Assert.Equal(Say("ingame4"), Hud);
@@ -119,8 +118,36 @@ public class ItemsTests
 		Assert.Equal("", Hud);
 		Play.Run("hold Joystick 0 -60 1.8");
 		Assert.False(a.activeSelf || b.activeSelf);
-		Assert.False(door.GetBool(hash.openBool));
+		Assert.False(door.GetBool(Hash.openBool));
 		Assert.Single(door.GetComponent<AudioSource>().oneShots);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void WallHugKeepsThePlayerOnTheWallUntilLetGo ()
+	{
+		Play.Scene("level");
+		GameObject shadow = Scenes.Find("PlayerShadow");
+		Transform player = shadow.transform.parent;
+		var move = player.GetComponent<CameraRelativeControlExt>();
+		var buttonC = Scenes.Find("ButtonC").GetComponent<ControllerGUIButton>();
+		Play.Run("hold Joystick -60 0 1.5");
+		Assert.True(buttonC.enabled);
+		Play.Run("tap ButtonC");
+		Assert.True(player.GetComponent<Animator>().GetBool(Hash.ParedBool));
+		Assert.False(shadow.activeSelf);
+		Assert.Equal(MisEstados.EnPared, move.MisEstados);
+		Assert.Equal(0, player.eulerAngles.y, 2);
+		Play.Run("hold Joystick 60 0 0.5");
+		Assert.Equal(-18.2f, player.position.x, 3);
+		Assert.Equal(-2, player.position.z, 1);
+		Play.Run("tap ButtonC");
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Assert.True(shadow.activeSelf);
+		Play.Run("tap ButtonC", "hold Joystick -60 0 2");
+		Assert.False(buttonC.enabled || move.enPared || move.activePared);
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Assert.True(shadow.activeSelf);
 		Assert.Empty(Engine.Errors);
 	}
 }
