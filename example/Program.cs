@@ -89,7 +89,7 @@ public static class Host
 				break;
 			case "play":
 				if (go == null || go.GetComponent<Animator>() == null) return "no Animator on " + w[1];
-				go.GetComponent<Animator>().Play(w[2]);
+				go.GetComponent<Animator>().Play(string.Join(" ", w, 2, w.Length - 2));
 				break;
 			case "wait":
 				Frames(FramesFor(w[1]));

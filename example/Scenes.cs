@@ -200,6 +200,9 @@ public static class Scenes
 		Zone<ParedEste>("WallEast", new Vector3(-30, 1, -40), new Vector3(8, 10, 8), "ParedEste").botonC = buttonC;
 		Zone<ParedOeste>("WallWest", new Vector3(-45, 1, -40), new Vector3(8, 10, 8), "ParedOeste").botonC = buttonC;
 		Find("WallNorth").transform.rotation = Quaternion.Euler(0, 90, 0);
+
+		// a slide zone ahead to the right
+		Zone<PlayerDesliz>("SlideZone", new Vector3(20, 1, 20), new Vector3(10, 2, 10)).botonC = buttonC;
 	}
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---

@@ -150,4 +150,33 @@ public class ItemsTests
 		Assert.True(shadow.activeSelf);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void FloorSlideSlowsTimeUnderTheSlideCamera ()
+	{
+		Play.Scene("level");
+		Transform player = Scenes.Find("Player").transform;
+		var move = player.GetComponent<CameraRelativeControlExt>();
+		var capsule = player.GetComponent<CharacterController>();
+		Play.Run("hold Joystick 60 60 2.5");
+		Assert.True(Scenes.Find("ButtonC").GetComponent<ControllerGUIButton>().enabled);
+		Vector3 at = player.position;
+		Play.Run("play Player Base Layer.Locomotion", "hold ButtonC 0 0 0.2");
+		Assert.Equal(0.15f, Time.timeScale);
+		Assert.Equal(MisEstados.EnDesliz, move.MisEstados);
+		Play.Run("send Player ReduceCol", "wait 0.1");
+		Assert.True(Vector3.Dot(player.position - at, player.forward) > 1);
+		Transform cam = Scenes.Find("CameraDesliz(Clone)").transform;
+		Assert.Equal(18, cam.position.y, 3);
+		Assert.True(Vector3.Angle(player.position - cam.position, cam.forward) < 1);
+		Assert.Equal(3.2f, capsule.height);
+		Play.Run("send Player Stop");
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Play.Run("wait 0.52");
+		Assert.Null(Scenes.Find("CameraDesliz(Clone)"));
+		Play.Run("send Player IncreaseCol");
+		Assert.Equal(7.48f, capsule.height);
+		Assert.Empty(Engine.Errors);
+	}
 }
