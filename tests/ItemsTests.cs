@@ -82,6 +82,7 @@ public class ItemsTests
 		var inventory = player.GetComponent<PlayerInventory>();
 		var move = player.GetComponent<CameraRelativeControlExt>();
 		Play.Run("hold Joystick -60 60 4.24", "tap ButtonB");
+		Assert.True(cam.activeSelf);
 		Assert.Equal(2, cam.camera.depth);
 		Assert.Equal(Say("ingame6"), Hud);
 		Assert.False(door.GetBool(Hash.openBool));
