@@ -40,11 +40,6 @@ public static class Host
 
 	static int FramesFor (string seconds) { return (int)Math.Round(float.Parse(seconds, CultureInfo.InvariantCulture) / Engine.Step); }
 
-	static GameObject Named (string name)
-	{
-		return Engine.All.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
-	}
-
 	static void Touch (Vector2 at, TouchPhase phase)
 	{
 		Input.touches = new[] { new Touch { fingerId = 0, position = at, phase = phase, tapCount = 1 } };
@@ -58,7 +53,7 @@ public static class Host
 		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || Ended) return null;
 		try {
-			GameObject go = w.Length > 1 ? Named(w[1]) : null;
+			GameObject go = w.Length > 1 ? Scenes.Find(w[1]) : null;
 			switch (w[0]) {
 			case "tap":
 			case "hold":

@@ -1,6 +1,7 @@
 // The host's scenes: each is built from the real classes with the fields that a scene file would set.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -27,7 +28,11 @@ public static class Scenes
 		return true;
 	}
 
-	public static GameObject Find (string name) { return GameObject.Find(name); }
+	/// <summary>An object by name, the active one first: inactive ones too, as a scene file holds them.</summary>
+	public static GameObject Find (string name)
+	{
+		return Engine.All.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+	}
 
 	// --- builders ---
 
@@ -300,7 +305,7 @@ public static class Scenes
 		Add<ParticleSystem>(smoke);
 		Add<ParticlesHumo>(smoke);
 		Add<ParticlesOff>(Obj("ParticlesOff", Vector3.zero));
-		var cull = Add<CullLayers>(Obj("CullLayers", Vector3.zero));
+		var cull = Add<CullLayers>(Find("MainCamera"));
 		cull.Distances[8] = 40; cull.Distances[9] = 80;
 		var fit = Add<SetupScale>(Tex("ScreenFit", 0.5f, 0.5f, 1, 1).gameObject);
 		fit.aspectRatioTypeInEditorMode = AspectRatioExtended.iPhone;

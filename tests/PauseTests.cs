@@ -15,7 +15,7 @@ public class PauseTests
 		Play.Run("wait 0.1");
 	}
 
-	static bool Shown (string name) { return Scenes.Find(name) != null; }
+	static bool Shown (string name) { return Scenes.Find(name).activeInHierarchy; }
 
 	[Fact]
 	public void PauseMenuPanelsSettingsAndResume ()
