@@ -174,7 +174,7 @@ public class ItemsTests
 		Play.Run("send Player Stop");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(MisEstados.EnPose, move.MisEstados);
-		Play.Run("wait 0.52");
+		Play.Run("wait 0.5");
 		Assert.Null(Scenes.Find("CameraDesliz(Clone)"));
 		Play.Run("send Player IncreaseCol");
 		Assert.Equal(7.48f, capsule.height);

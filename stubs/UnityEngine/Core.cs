@@ -183,7 +183,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal bool done;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal Coroutine waitFor;
 		internal int lastFrame;
 	}

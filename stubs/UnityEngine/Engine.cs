@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
+		static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
 		static readonly Dictionary<string, Collider[]> touching = new Dictionary<string, Collider[]>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static bool started;
@@ -163,7 +163,7 @@ namespace UnityEngine
 				if (!co.routine.MoveNext()) { co.done = true; return; }
 			} catch (Exception e) { co.done = true; Fail(co.owner, "coroutine", e); return; }
 			object y = co.routine.Current;
-			if (y is WaitForSeconds) co.resumeAt = Time.time + ((WaitForSeconds)y).seconds;
+			if (y is WaitForSeconds) co.resumeAt = Time.now + ((WaitForSeconds)y).seconds;
 			else if (y is Coroutine) co.waitFor = (Coroutine)y;
 		}
 
@@ -172,17 +172,17 @@ namespace UnityEngine
 			foreach (Coroutine co in coroutines.ToList()) {
 				if (co.done) continue;
 				if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
-				if (co.waitFor != null ? !co.waitFor.done : co.resumeAt > 0 ? Time.time < co.resumeAt : co.lastFrame == Time.frameCount) continue;
+				if (co.waitFor != null ? !co.waitFor.done : co.resumeAt > 0 ? Time.now < co.resumeAt : co.lastFrame == Time.frameCount) continue;
 				Resume(co);
 			}
 			coroutines.RemoveAll(c => c.done);
 		}
 
-		internal static void ScheduleDestroy (Object obj, float t) { destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
+		internal static void ScheduleDestroy (Object obj, float t) { destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + t)); }
 
 		static void DoDestroys ()
 		{
-			foreach (var d in destroys.Where(d => d.Value <= Time.time).ToList()) {
+			foreach (var d in destroys.Where(d => d.Value <= Time.now).ToList()) {
 				destroys.Remove(d);
 				if (d.Key is GameObject) {
 					var go = (GameObject)d.Key;

@@ -11,16 +11,17 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime { get; private set; }
-		public static float time { get; private set; }
+		public static float time { get { return (float)now; } }
+		internal static double now;	// summed in double, so that 30 steps of 1/60 make 0.5
 		public static float realtimeSinceStartup { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
-		internal static void Reset () { timeScale = 1; deltaTime = 0; time = 0; realtimeSinceStartup = 0; frameCount = 0; }
+		internal static void Reset () { timeScale = 1; deltaTime = 0; now = 0; realtimeSinceStartup = 0; frameCount = 0; }
 		internal static void Advance ()
 		{
 			frameCount++;
 			deltaTime = Engine.Step * timeScale;
-			time += deltaTime;
+			now += deltaTime;
 			realtimeSinceStartup += Engine.Step;
 		}
 	}
