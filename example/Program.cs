@@ -114,7 +114,7 @@ public static class Host
 			Console.WriteLine("camera " + c.name + " " + c.transform.position + " rotation " + c.transform.eulerAngles + " depth " + c.depth);
 		var shown = UnityEngine.Object.FindObjectsOfType(typeof(GUIElement)).Cast<GUIElement>().Where(e => e.enabled).ToList();
 		Console.WriteLine("textures: " + string.Join(", ", shown.OfType<GUITexture>().Select(t => t.name)));
-		foreach (GUIText t in shown.OfType<GUIText>()) Console.WriteLine("text " + t.name + ": " + t.text);
+		foreach (GUIText t in shown.OfType<GUIText>()) Console.WriteLine("text " + t.name + (t.gameObject.layer != 0 ? " (layer " + t.gameObject.layer + ")" : "") + ": " + t.text);
 		foreach (string s in GUI.drawn) Console.WriteLine("gui " + s);
 		Console.WriteLine("time scale " + Time.timeScale);
 		Console.WriteLine("prefs: " + PlayerPrefs.Dump());

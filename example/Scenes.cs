@@ -197,8 +197,59 @@ public static class Scenes
 
 	// --- the intro film (issue 7) ---
 
+	/// <summary>The film: its own small world (no level scripts run beside it): the camera with
+	/// QueMeNarras and its steps, the player and an enemy to film, the subtitle and the skip button.</summary>
 	static void Intro ()
 	{
+		GameObject gc = Obj("GameController", Vector3.zero, null, Tags.gameController);
+		Add<HashIDs>(gc);
+		Add<AudioSource>(gc);
+		GameObject panic = Obj("PanicMusic", Vector3.zero);
+		Add<AudioSource>(panic);
+		Add<LastPlayerSighting>(gc).secondari = panic;
+		GameObject alarm = Obj("AlarmLight", new Vector3(0, 10, 0), null, Tags.alarm);
+		Add<Light>(alarm);
+		Add<AlarmLight>(alarm);
+		Add<Light>(Obj("MainLight", new Vector3(0, 20, 0), null, Tags.mainLight));
+
+		GameObject player = Obj("Player", new Vector3(60, 0, 5), null, Tags.player);
+		Add<Animator>(player);
+		GameObject torch = Obj("Torch", new Vector3(60, 5, 6), player);
+		Add<Light>(torch).enabled = false;
+		GameObject enemy = Obj("Draugar", new Vector3(100, 0, 8));
+		Add<Animator>(enemy);
+		Add<NavMeshAgent>(enemy);
+		Add<AudioSource>(enemy);
+		Add<EnemySight>(enemy).playerLuz = torch;
+		Add<EnemyAI>(enemy).enabled = false;
+		Add<Camera>(Obj("DraugarCamera", new Vector3(100, 8, 0), enemy));
+
+		GameObject cam = Obj("FilmCamera", new Vector3(0, 10, -30), null, "MainCamera");
+		Add<Camera>(cam).depth = 2;
+		Add<AudioSource>(cam);
+		var film = Add<QueMeNarras>(cam);
+		Func<string, float, float, float, Transform> step = (n, x, y, z) => Obj(n, new Vector3(x, y, z)).transform;
+		film.step1 = step("Step1", 0, 10, -30); film.step1B = step("Step1B", 0, 8, -15);
+		film.step2 = step("Step2", 20, 8, -10); film.step2B = step("Step2B", 40, 6, 0);
+		film.step3 = step("Step3", 60, 6, -8); film.step4 = step("Step4", 70, 12, -20);
+		film.step5 = step("Step5", 80, 8, -10); film.step6 = step("Step6", 90, 6, -5);
+		film.step7 = step("Step7", 100, 10, 20); film.step8 = step("Step8", 95, 8, 10);
+		film.step9 = step("Step9", 85, 5, -10); film.step10 = step("Step10", 92, 4, -6);
+		film.step11 = step("Step11", 110, 6, 0); film.step12 = step("Step12", 100, 8, -15);
+		film.step13 = step("Step13", 130, 10, 0);
+		film.timer1 = 10;
+		film.playeruco = player; film.Draugar = enemy;
+		GameObject turning = Obj("TurningCamera", new Vector3(60, 15, 20));
+		film.lacamrota = Add<Camera>(turning);
+		film.lacamrota.enabled = false;
+		GUIText subtitle = Text("Subtitle", 0.5f, 0.1f);
+		subtitle.fontSize = 30;
+		subtitle.gameObject.layer = 8;
+		Add<FormatText>(subtitle.gameObject).lineLength = 48;
+		film.textos = subtitle.gameObject;
+		film.skypB = Tex("Skip", 0.9f, 0.9f, 0.1f, 0.1f);
+		film.btonskyp = film.skypB.gameObject;
+		film.audioclick = new AudioClip("click");
 	}
 
 	// --- the tutorial (issue 7) ---
