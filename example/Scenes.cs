@@ -22,7 +22,7 @@ public static class Scenes
 		Engine.Reset();
 		build();
 		Engine.Begin();
-		if (name == "level") Find("Player").SendMessage("Levantada");
+		if (name == "level" || name == "tutorial") Find("Player").SendMessage("Levantada");
 		return true;
 	}
 
@@ -254,8 +254,55 @@ public static class Scenes
 
 	// --- the tutorial (issue 7) ---
 
+	/// <summary>The level with the tutorial's guide: the marker (capsula) that the player walks into
+	/// for each step, the hints and the objects each step shows or removes.</summary>
 	static void Tutorial ()
 	{
+		Level();
+		GameObject guide = Obj("Tutorial", Vector3.zero);
+		Add<AudioSource>(guide);
+		var tuto = Add<Tutorial>(guide);
+		GUIText subtitle = Text("Subtitle", 0.5f, 0.1f);
+		Add<FormatText>(subtitle.gameObject);
+		tuto.textos = subtitle.gameObject;
+		tuto.playeruco = Find("Player");
+		tuto.botona = Find("ButtonA").guiTexture; tuto.botonb = Find("ButtonB").guiTexture; tuto.botonc = Find("ButtonC").guiTexture;
+		tuto.texfade = Tex("Fade", 0.5f, 0.1f, 1, 0.2f);
+		tuto.fondontex = Tex("Backdrop", 0.5f, 0.1f, 0.8f, 0.15f);
+		tuto.pausa = Tex("TutorialPause", 0.95f, 0.95f, 0.08f, 0.1f);
+		tuto.siguiente = Text("Next", 0.8f, 0.2f);
+		tuto.skypB = Tex("Skip", 0.9f, 0.8f, 0.1f, 0.1f);
+		tuto.nexstep = Tex("NextStep", 0.8f, 0.2f, 0.1f, 0.1f).gameObject;
+		tuto.audioclick = new AudioClip("click");
+		tuto.bateria = Obj("TutorialBattery", new Vector3(-34.6f, 1, -23));
+		tuto.bateria.SetActive(false);
+		tuto.millave = Obj("TutorialKey", new Vector3(39.6f, 1, 5.6f));
+		tuto.andamiso = Obj("Scaffold", new Vector3(-20, 0, -25));
+		tuto.cajasdos = Obj("Crates", new Vector3(-15, 0, -25));
+		tuto.cajasdosb = Obj("Crates2", new Vector3(50, 0, 0));
+		tuto.mispared = Find("Door");
+		var marker = Zone<Zonecoll>("Marker", new Vector3(0, 1.3f, -10), new Vector3(6, 6, 6));
+		marker.tutoclass = guide;
+		tuto.capsula = marker.gameObject;
+
+		// the enemy that wakes at the last step, far from the route
+		GameObject enemy = Obj("TutorialDraugar", new Vector3(100, 0, 40));
+		enemy.transform.rotation = Quaternion.Euler(0, 180, 0);
+		Add<Animator>(enemy);
+		Add<NavMeshAgent>(enemy);
+		Add<AudioSource>(enemy);
+		var sight = Add<SphereCollider>(enemy);
+		sight.isTrigger = true; sight.radius = 19;
+		var eyes = Add<EnemySight>(enemy);
+		eyes.playerLuz = Find("Torch");
+		eyes.enabled = false;
+		Add<EnemyAI>(enemy).enabled = false;
+		Add<Camera>(Obj("TutorialDraugarCamera", new Vector3(100, 8, 48), enemy));
+		tuto.Draugar = enemy;
+		foreach (GameObject g in Engine.All) {
+			var hints = g.GetComponent<Pistas>();
+			if (hints) hints.soytuto = true;
+		}
 	}
 
 	// --- the demo and debug tools (issue 8) ---

@@ -58,4 +58,72 @@ public class StoryTests
 		Assert.Equal(0, Find("Subtitle").layer);
 		Assert.Empty(Engine.Errors);
 	}
+
+	static void Says (string key) { Assert.Equal(LanguageManager.GetText(key), Scenes.Find("Subtitle").guiText.text.Replace('\n', ' ')); }
+
+	static bool Shown (string name) { GameObject g = Scenes.Find(name); return g && (g.guiTexture ? g.guiTexture.enabled : g.guiText.enabled); }
+
+	[Fact]
+	public void TutorialStepsRunAsThePlayerWalksIntoTheMarker ()
+	{
+		Play.Scene("tutorial");
+		Transform marker = Find("Marker").transform;
+		Play.Run("wait 0.5");
+		Says("tuto1");
+		Assert.False(Shown("ButtonA") || Shown("ButtonB") || Shown("ButtonC"));
+		Play.Run("hold Joystick 0 -60 1");
+		Says("tuto4");
+		Assert.True(Scenes.Find("TutorialBattery"));
+		Assert.Equal(new Vector3(-34.6f, 1.3f, -23), marker.position);
+		Play.Run("hold Joystick -60 0 3.46", "hold Joystick 0 -60 1.3", "wait 3");
+		Says("tuto5");
+		Assert.True(Shown("ButtonB"));
+		Assert.False(Shown("ButtonA"));
+		Play.Run("wait 0.5");
+		Says("tuto6");
+		Play.Run("wait 3.6");
+		Says("tuto7");
+		Assert.True(Shown("ButtonA"));
+		Play.Run("wait 3.6");
+		Says("tuto9");
+		Assert.False(Scenes.Find("Scaffold") || Scenes.Find("Crates"));
+		Assert.Equal(new Vector3(-5.1f, 3.4f, -25.8f), marker.position);
+		Play.Run("hold Joystick 60 0 2.95", "hold Joystick 0 -60 0.28");
+		Says("tuto10");
+		Assert.True(Shown("ButtonC"));
+		Play.Run("hold Joystick 60 0 6.37", "hold Joystick 0 60 2.29");
+		Says("tuto11");
+		Assert.False(Scenes.Find("Crates2"));
+		Assert.True(Scenes.Find("TutorialKey"));
+		Play.Run("hold Joystick 0 60 0.85", "hold Joystick -60 0 1.9");
+		Says("tuto12");
+		GameObject enemy = Scenes.Find("TutorialDraugar");
+		Assert.True(enemy.GetComponent<EnemyAI>().enabled && enemy.GetComponent<EnemySight>().enabled);
+		Play.Run("wait 11");
+		Says("tuto12");
+		Play.Run("wait 1");
+		Says("tuto13");
+		Play.Run("wait 11");
+		Assert.Null(Application.levelRequested);
+		Play.Run("wait 1");
+		Assert.Equal(5, Application.levelRequested);
+		Assert.Equal(new[] { 1, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13 }.Select(i => LanguageManager.GetText("tuto" + i)),
+			Subtitles().Select(s => s.Replace('\n', ' ')).Distinct());
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void TutorialHidesItsHintsWhileBusyAndSkips ()
+	{
+		Play.Scene("tutorial");
+		string[] hud = { "Subtitle", "Backdrop", "TutorialPause", "Next" };
+		Play.Run("wait 0.5", "send Player TocaBotones", "wait 0.1");
+		Assert.DoesNotContain(hud, Shown);
+		Play.Run("send Player EndBoton", "wait 0.1");
+		Assert.All(hud, n => Assert.True(Shown(n)));
+		Play.Run("tap Skip");
+		Assert.Equal(2, Application.levelRequested);
+		Assert.Equal(2, PlayerPrefs.GetInt("Nivel"));
+		Assert.Empty(Engine.Errors);
+	}
 }
