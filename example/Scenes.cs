@@ -254,8 +254,8 @@ public static class Scenes
 
 	// --- the tutorial (issue 7) ---
 
-	/// <summary>The level with the tutorial's guide: the marker (capsula) that the player walks into
-	/// for each step, the hints and the objects each step shows or removes.</summary>
+	/// <summary>The level with the tutorial: the marker (capsula) that the player walks into for each
+	/// step, the hints and the objects each step shows or removes.</summary>
 	static void Tutorial ()
 	{
 		Level();
@@ -299,6 +299,7 @@ public static class Scenes
 		Add<EnemyAI>(enemy).enabled = false;
 		Add<Camera>(Obj("TutorialDraugarCamera", new Vector3(100, 8, 48), enemy));
 		tuto.Draugar = enemy;
+		// the pause menu's guide, where the level has one, knows it is in the tutorial
 		foreach (GameObject g in Engine.All) {
 			var hints = g.GetComponent<Pistas>();
 			if (hints) hints.soytuto = true;
