@@ -23,8 +23,9 @@ public static class Scenes
 		Engine.Reset();
 		build();
 		Engine.Begin();
+		Engine.Frame();
 		// the player's first clip sends Levantada after the first frame; one more frame shows what it frees
-		if (name == "level" || name == "tutorial") { Engine.Frame(); Find("Player").SendMessage("Levantada"); Engine.Frame(); }
+		if (name == "level" || name == "tutorial") { Find("Player").SendMessage("Levantada"); Engine.Frame(); }
 		return true;
 	}
 
