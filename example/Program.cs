@@ -1,5 +1,6 @@
 // The host's part: builds a scene from the real classes, runs its frames and reads typed commands.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -89,21 +90,49 @@ public static class Host
 				break;
 			case "play":
 				if (go == null || go.GetComponent<Animator>() == null) return "no Animator on " + w[1];
-				go.GetComponent<Animator>().Play(w[2]);
+				go.GetComponent<Animator>().Play(string.Join(" ", w, 2, w.Length - 2));
 				break;
 			case "wait":
 				Frames(FramesFor(w[1]));
 				break;
 			case "look":
-				Look();
+				if (go != null) LookAt(go); else Look();
 				break;
 			default:
-				return "commands: tap NAME, hold NAME DX DY SECONDS, key NAME, click X Y, send OBJECT MESSAGE, play OBJECT STATE, wait SECONDS, look";
+				return "commands: tap NAME, hold NAME DX DY SECONDS, key NAME, click X Y, send OBJECT MESSAGE, play OBJECT STATE, wait SECONDS, look [OBJECT]";
 			}
 		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
 			return "bad command: " + line;
 		}
 		return null;
+	}
+
+	/// <summary>One object: its position, then each component with its state (scripts: their public values).</summary>
+	static void LookAt (GameObject go)
+	{
+		Console.WriteLine(go.name + " " + go.transform.position + " yaw " + go.transform.eulerAngles.y.ToString("F1") + (go.activeInHierarchy ? "" : " inactive"));
+		var hash = UnityEngine.Object.FindObjectOfType(typeof(HashIDs));
+		var names = hash == null ? new Dictionary<int, string>() : typeof(HashIDs).GetFields().Where(f => f.FieldType == typeof(int)).ToDictionary(f => (int)f.GetValue(hash), f => f.Name);
+		foreach (Component c in go.GetComponents(typeof(Component))) {
+			string s = c is Behaviour && !((Behaviour)c).enabled || c is Collider && !((Collider)c).enabled ? " off" : "";
+			if (c is Light) s += " intensity " + ((Light)c).intensity.ToString("F2");
+			else if (c is AudioSource) s += " volume " + ((AudioSource)c).volume.ToString("F2") + (((AudioSource)c).isPlaying ? " playing" : "");
+			else if (c is SphereCollider) s += " radius " + ((SphereCollider)c).radius + " center " + ((SphereCollider)c).center;
+			else if (c is Renderer) s += (((Renderer)c).enabled ? "" : " hidden") + " color " + ((Renderer)c).material.color + " shader " + ((Renderer)c).material.shader;
+			else if (c is NavMeshAgent) s += " destination " + ((NavMeshAgent)c).destination;
+			else if (c is Animator) {
+				var a = (Animator)c;
+				string state;
+				names.TryGetValue(a.GetCurrentAnimatorStateInfo(0).nameHash, out state);
+				s += " state " + (state ?? "none") + " speed " + a.GetFloat(Animator.StringToHash("speedFloat")).ToString("F1");
+				foreach (var n in names.Where(n => !n.Value.EndsWith("State") && !n.Value.StartsWith("sp")))
+					if (a.GetBool(n.Key)) s += " " + n.Value;
+			} else if (c is MonoBehaviour)
+				foreach (var f in c.GetType().GetFields().Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(Vector3)))
+					s += " " + f.Name + "=" + f.GetValue(f.IsStatic ? null : c);
+			else if (c is Transform || c is HashIDs) continue;
+			Console.WriteLine("  " + c.GetType().Name + s);
+		}
 	}
 
 	static void Look ()

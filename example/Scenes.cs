@@ -179,8 +179,58 @@ public static class Scenes
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---
 
+	// Draugar (70, 0, 0) looks at -x and Draugar2 (-70, 0, 0) at +x, the Laser between Draugar2 and the
+	// player's way to it; the battery on the way to Draugar; Laser2 (50, 0, -50), the end zone
+	// (-50, 0, -50), the free end zone (-50, 0, 50) and the scene zone (50, 0, 50) on the diagonals.
 	static void LevelEnemies ()
 	{
+		GameObject torch = Find("Torch");
+		Enemy("Draugar", new Vector3(70, 0, 0), -90, torch);
+		Enemy("Draugar2", new Vector3(-70, 0, 0), 90, torch);
+		Find("GameController").GetComponent<ControllerGameSimple>().totaldraugar = 2;
+		Add<AudioSource>(Zone<RecogeBateria>("EnemyBattery", new Vector3(36, 0, 0), new Vector3(2, 10, 2)).gameObject);
+		Zone<LaserSwitchDeactivation>("Laser", new Vector3(-62, 0, 0), new Vector3(2, 10, 2), "Laser");
+		Zone<LaserSwitchDeactivation>("Laser2", new Vector3(50, 0, -50), new Vector3(2, 10, 2), "Laser");
+
+		// the end zone hides the joystick and shows the end screen with its store button
+		var end = Zone<Final>("EndZone", new Vector3(-50, 0, -50), new Vector3(6, 10, 6));
+		Add<AudioSource>(end.gameObject);
+		end.audioclick = new AudioClip("click");
+		end.controler = Find("Joystick");
+		end.mishijos = Tex("EndScreen", 0.5f, 0.5f, 1, 1).gameObject;
+		end.micompra = Tex("StoreButton", 0.5f, 0.3f, 0.2f, 0.1f, end.mishijos);
+		end.mishijos.SetActive(false);
+		Zone<FinalFree>("FreeEndZone", new Vector3(-50, 0, 50), new Vector3(6, 10, 6)).nivelvoy = 4;
+		Zone<ChangeScene>("SceneZone", new Vector3(50, 0, 50), new Vector3(6, 10, 6)).level = 4;
+	}
+
+	/// <summary>An enemy facing yaw: sight sphere, agent, AI and death; children body (OnBecome), light,
+	/// shadow (the third), laser collider, hand and camera.</summary>
+	static void Enemy (string name, Vector3 position, float yaw, GameObject torch)
+	{
+		GameObject e = Obj(name, position);
+		e.transform.rotation = Quaternion.Euler(0, yaw, 0);
+		var sphere = Add<SphereCollider>(e);
+		sphere.isTrigger = true; sphere.radius = 19; sphere.center = new Vector3(-0.4f, 6.06f, 11.8f);
+		Add<NavMeshAgent>(e);
+		Add<Animator>(e);
+		Add<AudioSource>(e);
+		var sight = Add<EnemySight>(e);
+		sight.playerLuz = torch; sight.fieldOfViewAngle = 90;
+		Add<EnemyAI>(e);
+		Add<Morir>(e);
+		GameObject body = Obj(name + "Body", position + Vector3.up * 4, e);
+		Add<MeshRenderer>(body);
+		var become = Add<OnBecome>(body);
+		become.availableDistance = 40; become.endColor = new Color(1, 1, 1, 0);
+		become.migliht = Add<Light>(Obj(name + "Light", position + Vector3.up * 8, e));
+		Obj(name + "Shadow", position, e);
+		var hit = Add<SphereCollider>(Obj(name + "LaserCollider", position, e));
+		hit.isTrigger = true; hit.radius = 1; hit.center = new Vector3(0, 3, 0);
+		Add<MuereLaser>(hit.gameObject);
+		var hand = Add<SphereCollider>(Obj(name + "Hand", e.transform.TransformPoint(0, 3.5f, 1.5f), e, "Palma"));
+		hand.isTrigger = true; hand.radius = 0.5f;
+		Add<Camera>(Obj(name + "Camera", e.transform.TransformPoint(0, 8, -6), e)).depth = 2;
 	}
 
 	// --- the level's pause menu, camera modes and settings (issue 5) ---

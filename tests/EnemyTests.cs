@@ -1,0 +1,39 @@
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+	static T Get<T> (string name) where T : Component { return Scenes.Find(name).GetComponent<T>(); }
+
+	[Fact]
+	public void EnemySeesThePlayerInFrontRaisesTheAlarmAndChases ()
+	{
+		Play.Scene("level");
+		var sight = Get<EnemySight>("Draugar");
+		var sighting = Get<LastPlayerSighting>("GameController");
+		Transform player = Scenes.Find("Player").transform, enemy = sight.transform;
+		Play.Run("hold Joystick 60 0 3");
+		Assert.False(sight.playerInSight);
+		Assert.Equal(sighting.resetPosition, sighting.position);
+		Play.Run("hold Joystick 60 0 2.2", "wait 1");
+		Assert.True(sight.playerInSight);
+		Assert.Equal(player.position, sighting.position);
+		Assert.True(Get<AlarmLight>("AlarmLight").alarmOn);
+		float pulse = Get<Light>("AlarmLight").intensity;
+		Play.Run("wait 0.3");
+		Assert.NotEqual(pulse, Get<Light>("AlarmLight").intensity);
+		Assert.InRange(Get<Light>("MainLight").intensity, 0, 0.01f);
+		Assert.InRange(Get<AudioSource>("GameController").volume, 0, 0.1f);
+		Assert.InRange(Get<AudioSource>("PanicMusic").volume, 0.2f, 0.3f);
+		Play.Run("play Player Base Layer.Locomotion", "wait 1");
+		Assert.Equal(player.position, sight.personalLastSighting);
+		Assert.Equal(70 - 3.5f, enemy.position.x, 0);
+		Play.Run("play Player Base Layer.Sandalias", "wait 0.1");
+		Assert.Equal(4.2f, sight.GetComponent<SphereCollider>().radius);
+		Assert.Equal(10, sight.fieldOfViewAngle);
+		Play.Run("tap ButtonB", "wait 0.1");
+		Assert.Equal(24.2f, sight.GetComponent<SphereCollider>().radius);
+		Assert.Equal(720, sight.fieldOfViewAngle);
+		Assert.Empty(Engine.Errors);
+	}
+}
