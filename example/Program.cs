@@ -119,6 +119,7 @@ public static class Host
 			else if (c is AudioSource) s += " volume " + ((AudioSource)c).volume.ToString("F2") + (((AudioSource)c).isPlaying ? " playing" : "");
 			else if (c is SphereCollider) s += " radius " + ((SphereCollider)c).radius + " center " + ((SphereCollider)c).center;
 			else if (c is Renderer) s += (((Renderer)c).enabled ? "" : " hidden") + " color " + ((Renderer)c).material.color + " shader " + ((Renderer)c).material.shader;
+			else if (c is GUITexture) s += " color " + ((GUITexture)c).color;
 			else if (c is NavMeshAgent) s += " destination " + ((NavMeshAgent)c).destination;
 			else if (c is Animator) {
 				var a = (Animator)c;

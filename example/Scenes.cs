@@ -230,7 +230,8 @@ public static class Scenes
 		Add<MuereLaser>(hit.gameObject);
 		var hand = Add<SphereCollider>(Obj(name + "Hand", e.transform.TransformPoint(0, 3.5f, 1.5f), e, "Palma"));
 		hand.isTrigger = true; hand.radius = 0.5f;
-		Add<Camera>(Obj(name + "Camera", e.transform.TransformPoint(0, 8, -6), e)).depth = 2;
+		var cam = Add<Camera>(Obj(name + "Camera", e.transform.TransformPoint(0, 8, -6), e));
+		cam.depth = 2; cam.transform.rotation = e.transform.rotation;
 	}
 
 	// --- the level's pause menu, camera modes and settings (issue 5) ---

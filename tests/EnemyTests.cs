@@ -36,4 +36,25 @@ public class EnemyTests
 		Assert.Equal(720, sight.fieldOfViewAngle);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void CloseEnemyStranglesAndTheLevelReloads ()
+	{
+		Play.Scene("level");
+		Play.Run("hold Joystick 60 0 5.2", "play Player Base Layer.Locomotion", "wait 3.3");
+		GameObject enemy = Scenes.Find("Draugar");
+		var hash = Get<HashIDs>("GameController");
+		Assert.True(enemy.GetComponent<Animator>().GetBool(hash.estrangulaBool));
+		Assert.True(Get<Camera>("DraugarCamera").enabled);
+		Assert.False(enemy.GetComponent<NavMeshAgent>().enabled);
+		Assert.True(Get<Animator>("Player").GetBool(hash.soyestranguladaBool));
+		Assert.Null(Scenes.Find("PlayerShadow"));
+		Assert.False(Get<GUIText>("GameController").enabled);
+		Play.Run("wait 2.8");
+		Assert.Null(Application.levelRequested);
+		Play.Run("wait 1.2");
+		Assert.Equal(3, Application.levelRequested);
+		Assert.True(Get<GUITexture>("Fader").color.a >= 0.95f);
+		Assert.Empty(Engine.Errors);
+	}
 }
