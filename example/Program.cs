@@ -96,6 +96,7 @@ public static class Host
 				Frames(FramesFor(w[1]));
 				break;
 			case "look":
+				if (w.Length > 1 && go == null) return "no object named " + w[1];
 				if (go != null) LookAt(go); else Look();
 				break;
 			default:

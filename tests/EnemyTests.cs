@@ -57,4 +57,32 @@ public class EnemyTests
 		Assert.True(Get<GUITexture>("Fader").color.a >= 0.95f);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void LaserKillsTheChasingEnemyAndTheKillIsCounted ()
+	{
+		Play.Scene("level");
+		Play.Run("hold Joystick -60 0 5.2", "play Player Base Layer.Locomotion", "wait 2");
+		GameObject enemy = Scenes.Find("Draugar2");
+		var hash = Get<HashIDs>("GameController");
+		var sighting = Get<LastPlayerSighting>("GameController");
+		Assert.True(enemy.GetComponent<Animator>().GetBool(hash.MuereBool));
+		Assert.True(Get<Animator>("Player").GetBool(hash.WinnerBool));
+		Assert.Null(Scenes.Find("Draugar2Shadow"));
+		Assert.Equal(sighting.resetPosition, sighting.position);
+		Assert.Equal(2, enemy.GetComponents(typeof(Component)).Length);
+		Play.Run("wait 2");
+		Assert.False(Get<AlarmLight>("AlarmLight").alarmOn);
+		Material body = Get<Renderer>("Draugar2Body").material;
+		Assert.Equal("Transparent/Diffuse", body.shader.name);
+		Assert.InRange(body.color.a, 0, 0.2f);
+		Play.Run("wait 4.5");
+		Assert.NotNull(Scenes.Find("Draugar2"));
+		Play.Run("wait 0.5");
+		Assert.Null(Scenes.Find("Draugar2"));
+		Play.Run("send Player StopCele", "wait 0.1");
+		Assert.Equal("Draukill : 1/2", Get<GUIText>("GameController").text);
+		Assert.True(Get<GUIText>("GameController").enabled);
+		Assert.Empty(Engine.Errors);
+	}
 }
