@@ -180,8 +180,9 @@ public static class Scenes
 	// --- the level's enemies, lasers and end zones (issue 4) ---
 
 	// Draugar (70, 0, 0) looks at -x and Draugar2 (-70, 0, 0) at +x, the Laser between Draugar2 and the
-	// player's way to it; the battery on the way to Draugar; Laser2 (50, 0, -50), the end zone
-	// (-50, 0, -50), the free end zone (-50, 0, 50) and the scene zone (50, 0, 50) on the diagonals.
+	// player's way to it; the battery on the way to Draugar; Laser2 (53, 0, -46), the end zone
+	// (-53, 0, -46), the free end zone (-53, 0, 46) and the scene zone (53, 0, 46), each 7 s away
+	// on a diagonal of the joystick.
 	static void LevelEnemies ()
 	{
 		GameObject torch = Find("Torch");
@@ -190,18 +191,18 @@ public static class Scenes
 		Find("GameController").GetComponent<ControllerGameSimple>().totaldraugar = 2;
 		Add<AudioSource>(Zone<RecogeBateria>("EnemyBattery", new Vector3(36, 0, 0), new Vector3(2, 10, 2)).gameObject);
 		Zone<LaserSwitchDeactivation>("Laser", new Vector3(-62, 0, 0), new Vector3(2, 10, 2), "Laser");
-		Zone<LaserSwitchDeactivation>("Laser2", new Vector3(50, 0, -50), new Vector3(2, 10, 2), "Laser");
+		Zone<LaserSwitchDeactivation>("Laser2", new Vector3(53, 0, -46), new Vector3(2, 10, 2), "Laser");
 
 		// the end zone hides the joystick and shows the end screen with its store button
-		var end = Zone<Final>("EndZone", new Vector3(-50, 0, -50), new Vector3(6, 10, 6));
+		var end = Zone<Final>("EndZone", new Vector3(-53, 0, -46), new Vector3(6, 10, 6));
 		Add<AudioSource>(end.gameObject);
 		end.audioclick = new AudioClip("click");
 		end.controler = Find("Joystick");
 		end.mishijos = Tex("EndScreen", 0.5f, 0.5f, 1, 1).gameObject;
 		end.micompra = Tex("StoreButton", 0.5f, 0.3f, 0.2f, 0.1f, end.mishijos);
 		end.mishijos.SetActive(false);
-		Zone<FinalFree>("FreeEndZone", new Vector3(-50, 0, 50), new Vector3(6, 10, 6)).nivelvoy = 4;
-		Zone<ChangeScene>("SceneZone", new Vector3(50, 0, 50), new Vector3(6, 10, 6)).level = 4;
+		Zone<FinalFree>("FreeEndZone", new Vector3(-53, 0, 46), new Vector3(6, 10, 6)).nivelvoy = 4;
+		Zone<ChangeScene>("SceneZone", new Vector3(53, 0, 46), new Vector3(6, 10, 6)).level = 4;
 	}
 
 	/// <summary>An enemy facing yaw: sight sphere, agent, AI and death; children body (OnBecome), light,

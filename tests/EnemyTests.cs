@@ -85,4 +85,24 @@ public class EnemyTests
 		Assert.True(Get<GUIText>("GameController").enabled);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void LaserKillsThePlayerWhoStopsAndTheLevelReloads ()
+	{
+		Play.Scene("level");
+		Play.Run("hold Joystick 60 -60 7");
+		Transform player = Scenes.Find("Player").transform;
+		Assert.Equal(0, Get<PlayerHealth>("Player").health);
+		Assert.True(Scenes.Find("Sparks").activeSelf);
+		Assert.True(Get<Animator>("Player").GetBool(Get<HashIDs>("GameController").deadBool));
+		Assert.False(Get<GUIText>("GameController").enabled);
+		Vector3 at = player.position;
+		Play.Run("play Player Base Layer.Dying", "hold Joystick -60 0 1");
+		Assert.Equal(at, player.position);
+		Play.Run("wait 1.5");
+		Assert.Null(Application.levelRequested);
+		Play.Run("wait 1.5");
+		Assert.Equal(3, Application.levelRequested);
+		Assert.Empty(Engine.Errors);
+	}
 }

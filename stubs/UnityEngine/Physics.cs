@@ -54,9 +54,10 @@ namespace UnityEngine
 		internal override Vector3 Extents { get { return new Vector3(radius, height * 0.5f, radius); } }
 		internal override Vector3 LocalCenter { get { return center; } }
 
-		/// <summary>Moves the transform and stops it at the flat floor, y = 0.</summary>
+		/// <summary>Moves the transform and stops it at the flat floor, y = 0; a disabled controller stays.</summary>
 		public CollisionFlags Move (Vector3 motion)
 		{
+			if (!enabled) return CollisionFlags.None;
 			Vector3 p = transform.position + motion;
 			isGrounded = p.y <= 0;
 			if (isGrounded) p.y = 0;
