@@ -117,7 +117,7 @@ public static class Host
 		foreach (Component c in go.GetComponents(typeof(Component))) {
 			string s = c is Behaviour && !((Behaviour)c).enabled || c is Collider && !((Collider)c).enabled ? " off" : "";
 			if (c is Light) s += " intensity " + ((Light)c).intensity.ToString("F2");
-			else if (c is AudioSource) s += " volume " + ((AudioSource)c).volume.ToString("F2") + (((AudioSource)c).isPlaying ? " playing" : "");
+			else if (c is AudioSource) s += " volume " + ((AudioSource)c).volume.ToString("F2") + (((AudioSource)c).isPlaying ? " playing" : "") + string.Concat(((AudioSource)c).oneShots.Select(k => " played " + k));
 			else if (c is SphereCollider) s += " radius " + ((SphereCollider)c).radius + " center " + ((SphereCollider)c).center;
 			else if (c is Renderer) s += (((Renderer)c).enabled ? "" : " hidden") + " color " + ((Renderer)c).material.color + " shader " + ((Renderer)c).material.shader;
 			else if (c is GUITexture) s += " color " + ((GUITexture)c).color;

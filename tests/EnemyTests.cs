@@ -105,4 +105,32 @@ public class EnemyTests
 		Assert.Equal(3, Application.levelRequested);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void EndZonesShowTheEndScreenOrLoadTheirLevelForThePlayerOnly ()
+	{
+		Play.Scene("level");
+		Play.Run("hold Joystick -60 -60 7");
+		Assert.Null(Scenes.Find("Joystick"));
+		Assert.NotNull(Scenes.Find("StoreButton"));
+		Play.Run("tap StoreButton");
+		Assert.StartsWith("https://play.google.com/store/apps/", Application.urlOpened);
+		Assert.Equal("click", Get<AudioSource>("EndZone").oneShots[0].name);
+		Assert.Null(Application.levelRequested);
+		Assert.Empty(Engine.Errors);
+
+		Play.Scene("level");
+		Play.Run("hold Joystick -60 60 7");
+		Assert.Equal(2, Application.levelRequested);
+		Assert.Equal(4, PlayerPrefs.GetInt("Nivel"));
+		Assert.Empty(Engine.Errors);
+
+		Play.Scene("level");
+		Scenes.Find("Draugar").transform.position = Scenes.Find("SceneZone").transform.position;
+		Play.Run("wait 0.1");
+		Assert.Null(Application.levelRequested);
+		Play.Run("hold Joystick 60 60 7");
+		Assert.Equal(4, Application.levelRequested);
+		Assert.Empty(Engine.Errors);
+	}
 }
