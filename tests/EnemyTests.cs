@@ -38,6 +38,24 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void EnemyDoesNotSeeThePlayerBehindAndWidensFiveSecondsAfterSheLeaves ()
+	{
+		Play.Scene("level");
+		var sight = Get<EnemySight>("Draugar");
+		Play.Run("hold Joystick 60 -60 3.8", "hold Joystick 60 0 4.6", "hold Joystick 0 60 2.5", "wait 0.5");
+		Assert.False(sight.playerInSight);
+		Assert.Equal(Get<LastPlayerSighting>("GameController").resetPosition, Get<LastPlayerSighting>("GameController").position);
+		Play.Run("play Player Base Layer.Sandalias", "wait 0.1");
+		Assert.Equal(4.2f, sight.GetComponent<SphereCollider>().radius);
+		Play.Run("hold Joystick 0 -60 2.5", "wait 2.8");
+		Assert.Equal(4.2f, sight.GetComponent<SphereCollider>().radius);
+		Play.Run("wait 0.4");
+		Assert.Equal(19, sight.GetComponent<SphereCollider>().radius);
+		Assert.Equal(90, sight.fieldOfViewAngle);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void CloseEnemyStranglesAndTheLevelReloads ()
 	{
 		Play.Scene("level");
