@@ -181,8 +181,8 @@ public static class Scenes
 
 	// Draugar (70, 0, 0) looks at -x and Draugar2 (-70, 0, 0) at +x, the Laser between Draugar2 and the
 	// player's way to it; the battery on the way to Draugar; Laser2 (53, 0, -46), the end zone
-	// (-53, 0, -46), the free end zone (-53, 0, 46) and the scene zone (53, 0, 46), each 7 s away
-	// on a diagonal of the joystick.
+	// (-53, 0, -46) and the scene zone (53, 0, 46), each 7 s away on a diagonal of the joystick, and
+	// the free end zone (0, 0, -60) behind the player.
 	static void LevelEnemies ()
 	{
 		GameObject torch = Find("Torch");
@@ -201,7 +201,7 @@ public static class Scenes
 		end.mishijos = Tex("EndScreen", 0.5f, 0.5f, 1, 1).gameObject;
 		end.micompra = Tex("StoreButton", 0.5f, 0.3f, 0.2f, 0.1f, end.mishijos);
 		end.mishijos.SetActive(false);
-		Zone<FinalFree>("FreeEndZone", new Vector3(-53, 0, 46), new Vector3(6, 10, 6)).nivelvoy = 4;
+		Zone<FinalFree>("FreeEndZone", new Vector3(0, 0, -60), new Vector3(6, 10, 6)).nivelvoy = 4;
 		Zone<ChangeScene>("SceneZone", new Vector3(53, 0, 46), new Vector3(6, 10, 6)).level = 4;
 	}
 

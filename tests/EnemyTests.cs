@@ -138,7 +138,7 @@ public class EnemyTests
 		Assert.Empty(Engine.Errors);
 
 		Play.Scene("level");
-		Play.Run("hold Joystick -60 60 7");
+		Play.Run("hold Joystick 0 -60 6");
 		Assert.Equal(2, Application.levelRequested);
 		Assert.Equal(4, PlayerPrefs.GetInt("Nivel"));
 		Assert.Empty(Engine.Errors);
