@@ -179,8 +179,8 @@ public static class Scenes
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---
 
-	// Draugar (70, 0, 0) looks at -x and Draugar2 (-70, 0, 0) at +x, the Laser between Draugar2 and the
-	// player's way to it; the battery on the way to Draugar; Laser2 (53, 0, -46), the end zone
+	// Draugar (70, 0, 0) faces -x, Draugar2 (-70, 0, 0) faces +x with the Laser (-62, 0, 0) before it, a
+	// battery (36, 0, 0) on the way to Draugar gives the torch energy; Laser2 (53, 0, -46), the end zone
 	// (-53, 0, -46) and the scene zone (53, 0, 46), each 7 s away on a diagonal of the joystick, and
 	// the free end zone (0, 0, -60) behind the player.
 	static void LevelEnemies ()
