@@ -66,7 +66,7 @@ public class EnemyTests
 		Assert.True(Get<Camera>("DraugarCamera").enabled);
 		Assert.False(enemy.GetComponent<NavMeshAgent>().enabled);
 		Assert.True(Get<Animator>("Player").GetBool(hash.soyestranguladaBool));
-		Assert.Null(Scenes.Find("PlayerShadow"));
+		Assert.False(Scenes.Find("PlayerShadow").activeInHierarchy);
 		Assert.False(Get<GUIText>("GameController").enabled);
 		Play.Run("wait 2.8");
 		Assert.Null(Application.levelRequested);
@@ -129,8 +129,8 @@ public class EnemyTests
 	{
 		Play.Scene("level");
 		Play.Run("hold Joystick -60 -60 7");
-		Assert.Null(Scenes.Find("Joystick"));
-		Assert.NotNull(Scenes.Find("StoreButton"));
+		Assert.False(Scenes.Find("Joystick").activeInHierarchy);
+		Assert.True(Scenes.Find("StoreButton").activeInHierarchy);
 		Play.Run("tap StoreButton");
 		Assert.StartsWith("https://play.google.com/store/apps/", Application.urlOpened);
 		Assert.Equal("click", Get<AudioSource>("EndZone").oneShots[0].name);
