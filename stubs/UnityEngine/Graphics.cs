@@ -160,7 +160,9 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop, playOnAwake = true, mute;
-		public float volume = 1, pitch = 1;
+		public float pitch = 1;
+		float level = 1;
+		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
 		public bool isPlaying { get; private set; }
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
 		internal void Awake () { if (playOnAwake && clip != null) isPlaying = true; }
