@@ -53,7 +53,6 @@ public static class Scenes
 	{
 		GameObject go = Obj(name, new Vector3(x, y, 0), parent);
 		go.transform.localScale = new Vector3(w, h, 1);
-		go.transform.position = new Vector3(x, y, 0);
 		return Add<GUITexture>(go);
 	}
 
