@@ -74,8 +74,11 @@ public class CtrlEstados : MonoBehaviour {
 		}
 		
 		//ejes
-		// usadoejes is only set by the axis buttons in Update, so during Awake it still holds its
-		// default of false.
+		ejex =PlayerPrefs.GetFloat("elejex", 100);
+		ejey = PlayerPrefs.GetFloat("elejey", -100);
+		
+		// ejes ya guardados se conservan; si no hay, se guardan 100 y -100
+		usadoejes = PlayerPrefs.HasKey("elejex");
 		if(!usadoejes)
 		{
 			PlayerPrefs.SetFloat("elejex", 100);
@@ -85,9 +88,6 @@ public class CtrlEstados : MonoBehaviour {
 			PlayerPrefs.SetFloat("elejex", ejex);
 			PlayerPrefs.SetFloat("elejey", ejey);
 		}
-		// los ejes se leen después de guardarlos, para que los botones y etiquetas partan de ellos
-		ejex =PlayerPrefs.GetFloat("elejex");
-		ejey = PlayerPrefs.GetFloat("elejey");
 		
 		tocoejex = (GUITexture)Tinvejex.GetComponent(typeof(GUITexture));
 		tocoejey = (GUITexture)Tinvejey.GetComponent(typeof(GUITexture));

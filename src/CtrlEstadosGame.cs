@@ -86,8 +86,8 @@ public class CtrlEstadosGame : MonoBehaviour {
 		if (subtitulos == 1) { PlayerPrefs.SetInt("subti", 1); subtitulox = true; }
 		if (subtitulos == 0) { PlayerPrefs.SetInt("subti",0); subtitulox = false; }
 		guiText.text = "";
-		ejex = PlayerPrefs.GetFloat("elejex");
-		ejey = PlayerPrefs.GetFloat("elejey");
+		ejex = PlayerPrefs.GetFloat("elejex", 100);
+		ejey = PlayerPrefs.GetFloat("elejey", -100);
 		//usadoejes, comprueba si ya hemos usado el botón de los ejes(crea la variable)
 		usadoejes = PlayerPrefs.HasKey("elejex");
 		if (!usadoejes) {

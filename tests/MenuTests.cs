@@ -46,15 +46,14 @@ public class MenuTests
 		Assert.False(Shown("GraphicsPanel"));
 		Assert.Empty(Engine.Errors);
 
-		// the next scenes read them: the level's camera turns the other way, the menu shows the stored quality
+		// the next scenes keep them: the menu shows the stored quality and axis, the level's camera turns the other way
+		Scenes.Start("menu");
+		Play.Run("wait 0.1");
+		Assert.Equal(("Alta", "joy horizontal -", -100f), (Label("QualityLabel"), Label("AxisXLabel"), PlayerPrefs.GetFloat("elejex")));
+		Assert.Equal(2, QualitySettings.GetQualityLevel());
 		Scenes.Start("level");
 		Play.Run("hold CameraJoystick 60 0 1");
 		Assert.Equal(300, Scenes.Find("MainCamera").transform.eulerAngles.y, 0);
-		Assert.Empty(Engine.Errors);
-		Scenes.Start("menu");
-		Play.Run("wait 0.1");
-		Assert.Equal("Alta", Label("QualityLabel"));
-		Assert.Equal(2, QualitySettings.GetQualityLevel());
 		Assert.Empty(Engine.Errors);
 	}
 

@@ -20,7 +20,7 @@ public class PauseTests
 	[Fact]
 	public void PauseMenuPanelsSettingsAndResume ()
 	{
-		Level();
+		Play.Scene("level");
 		Play.Run("tap PauseButton");
 		Assert.Equal(0.01f, Time.timeScale);
 		Assert.True(Scenes.Find("Marco").guiTexture.enabled);
