@@ -507,9 +507,17 @@ public static class Scenes
 		tuto.skypB = Tex("Skip", 0.9f, 0.8f, 0.1f, 0.1f);
 		tuto.nexstep = Tex("NextStep", 0.8f, 0.2f, 0.1f, 0.1f).gameObject;
 		tuto.audioclick = new AudioClip("click");
-		tuto.bateria = Obj("TutorialBattery", new Vector3(-34.6f, 1, -23));
+		// the level's parts for the steps: the battery in a floor zone, a north wall up to the marker at (58.6, -2.9), the key
+		tuto.bateria = Zone<RecogeBateria>("TutorialBattery", new Vector3(-34.6f, 1, -23), new Vector3(2, 2, 2)).gameObject;
+		Add<AudioSource>(tuto.bateria);
 		tuto.bateria.SetActive(false);
-		tuto.millave = Obj("TutorialKey", new Vector3(39.6f, 1, 5.6f));
+		Find("GameController").GetComponent<ControllerGameSimple>().totalbateri++;
+		Zone<SueloCam>("TutorialFloorZone", new Vector3(-34.6f, 1, -23), new Vector3(8, 2, 16)).botonA = Find("ButtonA");
+		var wall = Zone<ParedNorte>("TutorialWall", new Vector3(61.8f, 1, -9), new Vector3(8, 10, 8), "ParedNorte");
+		wall.botonC = Find("ButtonC");
+		wall.transform.rotation = Quaternion.Euler(0, 90, 0);
+		tuto.millave = Zone<Recogida>("TutorialKey", new Vector3(39.6f, 1, 5.6f), new Vector3(4, 2, 4)).gameObject;
+		Add<AudioSource>(tuto.millave);
 		tuto.andamiso = Obj("Scaffold", new Vector3(-20, 0, -25));
 		tuto.cajasdos = Obj("Crates", new Vector3(-15, 0, -25));
 		tuto.cajasdosb = Obj("Crates2", new Vector3(50, 0, 0));
