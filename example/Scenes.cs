@@ -213,18 +213,22 @@ public static class Scenes
 
 	// --- the level's enemies, lasers and end zones (issue 4) ---
 
-	// Draugar (70, 0, 0) faces -x, Draugar2 (-70, 0, 0) faces +x with the Laser (-62, 0, 0) before it, a
+	// Draugar (70, 0, 0) faces -x, Draugar2 (-70, 0, 0) faces +x with the Laser (-62, 0, -3.4) to its right, a
 	// battery (36, 0, 0) on the way to Draugar gives the torch energy; Laser2 (53, 0, -46), the end zone
 	// (-53, 0, -46) and the scene zone (53, 0, 46), each 7 s away on a diagonal of the joystick, and
-	// the free end zone (0, 0, -60) behind the player.
+	// the free end zone (0, 0, -60) behind the player. A solid wall (x 54 to 68, z 3 to 4) hides (56, 0, 8)
+	// from Draugar; Draugar2, awake at any distance, answers Draugar's alarm on a way clear of the Laser.
 	static void LevelEnemies ()
 	{
 		GameObject torch = Find("Torch");
 		Enemy("Draugar", new Vector3(70, 0, 0), -90, torch);
 		Enemy("Draugar2", new Vector3(-70, 0, 0), 90, torch);
+		Find("Draugar2").GetComponent<EnemySight>().puedeApoyar = true;
+		Find("Draugar2Body").GetComponent<OnBecome>().availableDistance = 130;
+		Add<BoxCollider>(Obj("SightWall", new Vector3(61, 5, 3.5f))).size = new Vector3(14, 10, 1);
 		Find("GameController").GetComponent<ControllerGameSimple>().totaldraugar = 2;
 		Add<AudioSource>(Zone<RecogeBateria>("EnemyBattery", new Vector3(36, 0, 0), new Vector3(2, 10, 2)).gameObject);
-		Zone<LaserSwitchDeactivation>("Laser", new Vector3(-62, 0, 0), new Vector3(2, 10, 2), "Laser");
+		Zone<LaserSwitchDeactivation>("Laser", new Vector3(-62, 0, -3.4f), new Vector3(2, 10, 2), "Laser");
 		Zone<LaserSwitchDeactivation>("Laser2", new Vector3(53, 0, -46), new Vector3(2, 10, 2), "Laser");
 
 		// the end zone hides the joystick and shows the end screen with its store button
@@ -317,6 +321,10 @@ public static class Scenes
 		states.textopart = Text("ParticlesText", 0.52f, 0.23f, graphics);
 		states.tutos = Tex("TutorialButton", 0.55f, 0.75f, 0.08f, 0.1f, howTo);
 		states.siguia = Tex("GuideButton", 0.55f, 0.62f, 0.08f, 0.1f, howTo);
+		var como = Add<ControlComo>(howTo);
+		GUIText[] c = new GUIText[6];
+		for (int i = 0; i < 6; i++) c[i] = Text("HowToPlayLine" + (i + 1), 0.5f, 0.5f - i * 0.05f, howTo);
+		como.linea1 = c[0]; como.linea2 = c[1]; como.linea3 = c[2]; como.linea4 = c[3]; como.linea5 = c[4]; como.linea6 = c[5];
 		states.pausa = pauseButton.guiTexture; states.Marco = marco; states.audioclick = click;
 		states.miguia = guide.gameObject; states.pauboton = pauseButton;
 

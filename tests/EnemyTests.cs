@@ -56,6 +56,24 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void WallHidesThePlayerAndTheSecondEnemyAnswersTheAlarm ()
+	{
+		Play.Scene("level");
+		var sight = Get<EnemySight>("Draugar");
+		var sighting = Get<LastPlayerSighting>("GameController");
+		Play.Run("hold Joystick 0 60 0.8", "hold Joystick 60 0 5.6", "wait 1");
+		Assert.False(sight.playerInSight);
+		Assert.Equal(sighting.resetPosition, sighting.position);
+		Play.Run("hold Joystick -60 0 0.4", "hold Joystick 0 -60 0.6", "wait 0.1");
+		Assert.True(sight.playerInSight && Get<AlarmLight>("AlarmLight").alarmOn);
+		Assert.Equal(sighting.position, Get<EnemySight>("Draugar2").personalLastSighting);
+		Play.Run("wait 3");
+		Assert.Equal(sighting.position, Get<NavMeshAgent>("Draugar2").destination);
+		Assert.InRange(Scenes.Find("Draugar2").transform.position.x, -60, -58);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
 	public void CloseEnemyStranglesAndTheLevelReloads ()
 	{
 		Play.Scene("level");
@@ -80,7 +98,7 @@ public class EnemyTests
 	public void LaserKillsTheChasingEnemyAndTheKillIsCounted ()
 	{
 		Play.Scene("level");
-		Play.Run("hold Joystick -60 0 5.2", "play Player Base Layer.Locomotion", "wait 2");
+		Play.Run("hold Joystick -60 -10 5.3", "play Player Base Layer.Locomotion", "wait 2");
 		GameObject enemy = Scenes.Find("Draugar2");
 		var hash = Get<HashIDs>("GameController");
 		var sighting = Get<LastPlayerSighting>("GameController");

@@ -54,6 +54,7 @@ public class PauseTests
 		Level();
 		Play.Run("tap PauseButton", "tap HowToPlayButton");
 		Assert.True(Shown("HowToPlayPanel") && Shown("MenuPanel"));
+		Assert.Equal(LanguageManager.GetText("comon6"), Scenes.Find("HowToPlayLine6").guiText.text);
 		Play.Run("tap GuideButton");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("Guide") && !Shown("PauseButton") && !Shown("HowToPlayPanel"));
