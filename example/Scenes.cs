@@ -187,25 +187,27 @@ public static class Scenes
 		// a battery ahead of the player, in a floor zone that allows the top view
 		Zone<RecogeBateria>("Battery", new Vector3(0, 1, 16), new Vector3(2, 2, 2));
 		Add<AudioSource>(Find("Battery"));
-		game.totalbateri = 1;
+		game.totalbateri = 2; // this one and EnemyBattery
 		Zone<SueloCam>("FloorZone", new Vector3(0, 1, 16), new Vector3(8, 2, 16)).botonA = buttonA;
 
-		// a key to the right
+		// a key to the right, the door's wall button past the lever
 		Add<AudioSource>(Zone<Recogida>("Key", new Vector3(15, 1, 0), new Vector3(4, 2, 4)).gameObject);
+		Zone<Botonera>("WallButton", new Vector3(-30, 1, 50), new Vector3(4, 10, 4));
 
 		// a trap behind: its zone shows two lasers, the exit zone hides them and closes the door
-		var lasers = new[] { Obj("TrapLaserA", new Vector3(-3, 2, -18)), Obj("TrapLaserB", new Vector3(3, 2, -18)) };
+		var lasers = new[] { Zone<LaserSwitchDeactivation>("TrapLaserA", new Vector3(-3, 2, -18), new Vector3(2, 10, 2), "Laser").gameObject,
+			Zone<LaserSwitchDeactivation>("TrapLaserB", new Vector3(3, 2, -18), new Vector3(2, 10, 2), "Laser").gameObject };
 		Zone<ActivaRay>("TrapZone", new Vector3(0, 1, -12), new Vector3(6, 2, 6)).valuesSi = lasers;
 		var trapExit = Zone<DesActivaRay>("TrapExit", new Vector3(0, 1, -24), new Vector3(6, 2, 6));
 		trapExit.valuesNO = lasers; trapExit.miPuerta = Find("Door"); trapExit.cierrouna = true;
 
-		// one wall of each kind, tagged with its kind; the north one to the left
+		// one wall of each kind, tagged with its kind and turned to yaw 90; the north one to the left
 		GameObject buttonC = Find("ButtonC");
 		Zone<ParedNorte>("WallNorth", new Vector3(-15, 1, 0), new Vector3(8, 10, 8), "ParedNorte").botonC = buttonC;
 		Zone<ParedSur>("WallSouth", new Vector3(-15, 1, -40), new Vector3(8, 10, 8), "ParedSur").botonC = buttonC;
 		Zone<ParedEste>("WallEast", new Vector3(-30, 1, -40), new Vector3(8, 10, 8), "ParedEste").botonC = buttonC;
 		Zone<ParedOeste>("WallWest", new Vector3(-45, 1, -40), new Vector3(8, 10, 8), "ParedOeste").botonC = buttonC;
-		Find("WallNorth").transform.rotation = Quaternion.Euler(0, 90, 0);
+		foreach (string w in new[] { "WallNorth", "WallSouth", "WallEast", "WallWest" }) Find(w).transform.rotation = Quaternion.Euler(0, 90, 0);
 
 		// a slide zone ahead to the right
 		Zone<PlayerDesliz>("SlideZone", new Vector3(20, 1, 20), new Vector3(10, 2, 10)).botonC = buttonC;

@@ -183,8 +183,8 @@ public class ControllerGameSimple : MonoBehaviour
 		if (this.enpalanca)
 		{
 			// This is an iterator, so nothing here runs unless the caller uses StartCoroutine.
-			// Each message stays for 3 s and is then cleared.
-			DesactivarPausa.Ocupado = true;
+			// Each message stays for 3 s and is then cleared. BajaPalanca sets the busy flag itself,
+			// only with the key.
 			this.playerMov.BajaPalanca(); //queremos que el personaje baje la palanca
 			if (this.playerInventory.hasKey)
 			{

@@ -22,7 +22,7 @@ public class ItemsTests
 		Play.Run("wait 3.1");
 		Assert.Equal("", Hud);
 		Play.Run("hold Joystick 0 60 2");
-		Assert.Equal("Bateria : 1/1", Hud);
+		Assert.Equal("Bateria : 1/2", Hud);
 		Assert.True(buttonA.enabled);
 		Play.Run("wait 0.5");
 		Assert.Null(Scenes.Find("Battery"));
@@ -49,32 +49,7 @@ public class ItemsTests
 	}
 
 	[Fact]
-	public void KeyIsPickedUpAndAWallButtonGivesOne ()
-	{
-		Play.Scene("level");
-		var inventory = Scenes.Find("Player").GetComponent<PlayerInventory>();
-		var move = Scenes.Find("Player").GetComponent<CameraRelativeControlExt>();
-		Play.Run("hold Joystick 60 0 1.5", "tap ButtonB");
-		Assert.Equal(Say("ingame2"), Hud);
-		Assert.True(inventory.hasKey);
-		Play.Run("wait 0.6");
-		Assert.Null(Scenes.Find("Key"));
-		// the wall button: no script sets enbotones, the inspector would
-		Play.Run("wait 3");
-		inventory.hasKey = false;
-		Game.enbotones = true;
-		Play.Run("tap ButtonB");
-		Assert.Equal(MisEstados.EnBotones, move.MisEstados);
-		Assert.Equal(Say("ingame5"), Hud);
-		Assert.True(inventory.hasKey && DesactivarPausa.Ocupado);
-		Play.Run("send Player EndBoton");
-		Assert.Equal(MisEstados.EnPose, move.MisEstados);
-		Assert.False(DesactivarPausa.Ocupado);
-		Assert.Empty(Engine.Errors);
-	}
-
-	[Fact]
-	public void LeverOpensTheDoorOnlyWithTheKey ()
+	public void LeverWantsTheKeyAndAWallButtonGivesOne ()
 	{
 		Play.Scene("level");
 		GameObject player = Scenes.Find("Player"), lever = Scenes.Find("Lever"), cam = Scenes.Find("LeverCamera");
@@ -84,10 +59,17 @@ public class ItemsTests
 		Play.Run("hold Joystick -60 60 4.24", "tap ButtonB");
 		Assert.True(cam.activeSelf);
 		Assert.Equal(2, cam.camera.depth);
-		Assert.Equal(Say("ingame6"), Hud);
 		Assert.False(door.GetBool(Hash.openBool));
-		inventory.hasKey = true;
-		Play.Run("tap ButtonB");
+		Play.Run("wait 2.9");
+		Assert.Equal(Say("ingame6"), Hud);
+		Assert.True(Scenes.Find("GameController").guiText.enabled && Scenes.Find("CameraButton").activeSelf);
+		// the key, then back to the lever
+		Play.Run("hold Joystick 90 -60 5.41", "tap ButtonB");
+		Assert.Equal(Say("ingame2"), Hud);
+		Assert.True(inventory.hasKey);
+		Play.Run("wait 0.6");
+		Assert.Null(Scenes.Find("Key"));
+		Play.Run("hold Joystick -90 60 5.41", "tap ButtonB");
 		Assert.Equal(Say("ingame5"), Hud);
 		Assert.Equal(MisEstados.EnPalanca, move.MisEstados);
 		Assert.True(door.GetBool(Hash.openBool));
@@ -97,9 +79,21 @@ public class ItemsTests
 		Play.Run("send Player EndPalan");
 		Assert.False(inventory.hasKey || DesactivarPausa.Ocupado);
 		Assert.Equal(MisEstados.EnPose, move.MisEstados);
-		Play.Run("hold Joystick 60 -60 1");
+		// the wall button past the lever gives a key
+		Play.Run("hold Joystick 0 60 2");
 		Assert.False(cam.activeSelf);
 		Assert.Equal(1, cam.camera.depth);
+		Play.Run("tap ButtonB");
+		Assert.Equal(MisEstados.EnBotones, move.MisEstados);
+		Assert.Equal(Say("ingame5"), Hud);
+		Assert.True(player.GetComponent<Animator>().GetBool(Hash.BotonesBool));
+		Assert.True(inventory.hasKey && DesactivarPausa.Ocupado);
+		Play.Run("send Player EndBoton");
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
+		Assert.False(DesactivarPausa.Ocupado);
+		Play.Run("hold Joystick 0 60 1", "tap ButtonB");
+		Assert.Equal(Say("ingame1"), Hud);
+		Assert.Equal(MisEstados.EnPose, move.MisEstados);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -121,6 +115,11 @@ public class ItemsTests
 		Assert.False(a.activeSelf || b.activeSelf);
 		Assert.False(door.GetBool(Hash.openBool));
 		Assert.Single(door.GetComponent<AudioSource>().oneShots);
+		// a hidden trap laser does not kill, a shown one does
+		Play.Run("hold Joystick 60 0 0.45", "hold Joystick 0 60 1.2");
+		Assert.Equal(100, Scenes.Find("Player").GetComponent<PlayerHealth>().health);
+		Play.Run("hold Joystick -60 60 0.4", "hold Joystick 0 -60 0.3");
+		Assert.Equal(0, Scenes.Find("Player").GetComponent<PlayerHealth>().health);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -149,6 +148,16 @@ public class ItemsTests
 		Assert.False(buttonC.enabled || move.enPared || move.activePared);
 		Assert.Equal(MisEstados.EnPose, move.MisEstados);
 		Assert.True(shadow.activeSelf);
+		// the other three walls: the stick moves her 1.2 along each
+		foreach (string walk in new[] { "-22.5 -60 4.27", "-45 -60 5", "-67.5 -60 6.02" }) {
+			Play.Scene("level");
+			Play.Run("hold Joystick " + walk, "tap ButtonC");
+			player = Scenes.Find("Player").transform;
+			Vector3 at = player.position;
+			Play.Run("hold Joystick 60 0 0.3");
+			Assert.Equal(MisEstados.EnPared, player.GetComponent<CameraRelativeControlExt>().MisEstados);
+			Assert.Equal(1.2f, Vector3.Distance(at, player.position), 2);
+		}
 		Assert.Empty(Engine.Errors);
 	}
 
