@@ -77,7 +77,7 @@ public class StoryTests
 		Assert.Equal(new Vector3(-34.6f, 1.3f, -23), marker.position);
 		Play.Run("hold Joystick -60 0 3.46", "hold Joystick 0 -60 1.3");
 		Assert.Equal("Power: 100%", Scenes.Find("EnergyText").guiText.text);
-		Assert.Equal("Bateria : 1/2", Scenes.Find("GameController").guiText.text);
+		Assert.Equal("Bateria : 1/3", Scenes.Find("GameController").guiText.text);
 		Play.Run("tap ButtonB", "wait 3");
 		Says("tuto5");
 		Assert.True(Shown("ButtonB") && Scenes.Find("Torch").light.enabled);
