@@ -9,7 +9,6 @@ public static class Program
 {
 	public static void Main (string[] args)
 	{
-		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		string scene = args.Length > 0 ? args[0] : "level";
 		const string prefs = "game.prefs";
@@ -127,7 +126,7 @@ public static class Host
 			} else if (c is MonoBehaviour)
 				foreach (var f in c.GetType().GetFields().Where(f => f.FieldType.IsPrimitive || f.FieldType == typeof(Vector3)))
 					s += " " + f.Name + "=" + f.GetValue(f.IsStatic ? null : c);
-			else if (c is Transform || c is HashIDs) continue;
+			else if (c is Transform) continue;
 			Console.WriteLine("  " + c.GetType().Name + s);
 		}
 	}

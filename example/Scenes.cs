@@ -76,6 +76,35 @@ public static class Scenes
 		return Add<T>(go);
 	}
 
+	/// <summary>The option panels of CtrlEstados or CtrlEstadosGame (the same fields): control i of the options
+	/// panel at first + i * step, of the language, controls and graphics panels at others + i * step, a text
+	/// at its button + text; names end in button or label. Returns the options panel's back button.</summary>
+	static GUITexture OptionPanels (dynamic o, GameObject options, GameObject lang, GameObject ctrl, GameObject graph,
+		string button, string label, Vector2 first, Vector2 others, Vector2 step, Vector2 text, Vector2 size)
+	{
+		Func<string, int, Vector2, GameObject, GUITexture> tex = (n, i, at, p) => Tex(n + button, at.x + i * step.x, at.y + i * step.y, size.x, size.y, p);
+		Func<string, int, GameObject, GUIText> txt = (n, i, p) => Text(n + label, others.x + i * step.x + text.x, others.y + i * step.y + text.y, p);
+		o.Idioma = tex("Language", 0, first, options);
+		o.Controles = tex("Controls", 1, first, options);
+		o.Grafis = tex("Graphics", 2, first, options);
+		o.subti = tex("Subtitles", 0, others, lang);
+		o.Tinvejex = tex("AxisX", 1, others, ctrl).gameObject;
+		o.Tinvejey = tex("AxisY", 2, others, ctrl).gameObject;
+		o.textejex = txt("AxisX", 1, ctrl);
+		o.textejey = txt("AxisY", 2, ctrl);
+		o.TQuality = tex("Quality", 3, others, graph).gameObject;
+		o.TAntialias = tex("Particles", 4, others, graph).gameObject;
+		o.textohd = txt("Quality", 3, graph);
+		o.textopart = txt("Particles", 4, graph);
+		return tex("Back", 3, first, options);
+	}
+
+	/// <summary>The six lines (linea1 to linea6) of ControlComo or ControlCredi, from x, y down.</summary>
+	static void Lines (MonoBehaviour page, string name, float x, float y)
+	{
+		for (int i = 1; i <= 6; i++) page.GetType().GetField("linea" + i).SetValue(page, Text(name + i, x, y - (i - 1) * 0.05f, page.gameObject));
+	}
+
 	// --- the level ---
 
 	/// <summary>The level: the GameController, lights, fader, the player with her joysticks, cameras,
@@ -308,25 +337,11 @@ public static class Scenes
 		states.OptionBu = Tex("OptionsButton", 0.25f, 0.62f, 0.08f, 0.1f, menu);
 		states.ComoJG = Tex("HowToPlayButton", 0.25f, 0.49f, 0.08f, 0.1f, menu);
 		states.Salirjueg = Tex("QuitButton", 0.25f, 0.36f, 0.08f, 0.1f, menu);
-		states.Idioma = Tex("LanguageButton", 0.35f, 0.75f, 0.08f, 0.1f, options);
-		states.Controles = Tex("ControlsButton", 0.35f, 0.62f, 0.08f, 0.1f, options);
-		states.Grafis = Tex("GraphicsButton", 0.35f, 0.49f, 0.08f, 0.1f, options);
-		states.Salirop = Tex("BackButton", 0.35f, 0.36f, 0.08f, 0.1f, options);
-		states.subti = Tex("SubtitlesButton", 0.45f, 0.75f, 0.08f, 0.1f, language);
-		states.Tinvejex = Tex("AxisXButton", 0.45f, 0.62f, 0.08f, 0.1f, controls).gameObject;
-		states.Tinvejey = Tex("AxisYButton", 0.45f, 0.49f, 0.08f, 0.1f, controls).gameObject;
-		states.textejex = Text("AxisXText", 0.52f, 0.62f, controls);
-		states.textejey = Text("AxisYText", 0.52f, 0.49f, controls);
-		states.TQuality = Tex("QualityButton", 0.45f, 0.36f, 0.08f, 0.1f, graphics).gameObject;
-		states.TAntialias = Tex("ParticlesButton", 0.45f, 0.23f, 0.08f, 0.1f, graphics).gameObject;
-		states.textohd = Text("QualityText", 0.52f, 0.36f, graphics);
-		states.textopart = Text("ParticlesText", 0.52f, 0.23f, graphics);
+		states.Salirop = OptionPanels(states, options, language, controls, graphics, "Button", "Text",
+			new Vector2(0.35f, 0.75f), new Vector2(0.45f, 0.75f), new Vector2(0, -0.13f), new Vector2(0.07f, 0), new Vector2(0.08f, 0.1f));
 		states.tutos = Tex("TutorialButton", 0.55f, 0.75f, 0.08f, 0.1f, howTo);
 		states.siguia = Tex("GuideButton", 0.55f, 0.62f, 0.08f, 0.1f, howTo);
-		var como = Add<ControlComo>(howTo);
-		GUIText[] c = new GUIText[6];
-		for (int i = 0; i < 6; i++) c[i] = Text("HowToPlayLine" + (i + 1), 0.5f, 0.5f - i * 0.05f, howTo);
-		como.linea1 = c[0]; como.linea2 = c[1]; como.linea3 = c[2]; como.linea4 = c[3]; como.linea5 = c[4]; como.linea6 = c[5];
+		Lines(Add<ControlComo>(howTo), "HowToPlayLine", 0.5f, 0.5f);
 		states.pausa = pauseButton.guiTexture; states.Marco = marco; states.audioclick = click;
 		states.miguia = guide.gameObject; states.pauboton = pauseButton;
 
@@ -390,32 +405,14 @@ public static class Scenes
 		opts.tbObMen = new[] { menu }; opts.tbObOp = new[] { options }; opts.tbObIdio = new[] { lang };
 		opts.tbObCtrl = new[] { ctrl }; opts.tbObGraph = new[] { graph }; opts.tbObSocial = new GameObject[0];
 		Button("OptionsButton", 0.1f, 0.9f, root, "option").transform.parent = menu.transform;
-		opts.Idioma = Tex("Language", 0.1f, 0.7f, 0.1f, 0.15f, options);
-		opts.Controles = Tex("Controls", 0.25f, 0.7f, 0.1f, 0.15f, options);
-		opts.Grafis = Tex("Graphics", 0.4f, 0.7f, 0.1f, 0.15f, options);
-		opts.Salir = Tex("Back", 0.55f, 0.7f, 0.1f, 0.15f, options);
-		opts.subti = Tex("Subtitles", 0.1f, 0.5f, 0.1f, 0.15f, lang);
-		opts.Tinvejex = Tex("AxisX", 0.25f, 0.5f, 0.1f, 0.15f, ctrl).gameObject;
-		opts.Tinvejey = Tex("AxisY", 0.4f, 0.5f, 0.1f, 0.15f, ctrl).gameObject;
-		opts.textejex = Text("AxisXLabel", 0.25f, 0.4f, ctrl);
-		opts.textejey = Text("AxisYLabel", 0.4f, 0.4f, ctrl);
-		opts.TQuality = Tex("Quality", 0.55f, 0.5f, 0.1f, 0.15f, graph).gameObject;
-		opts.TAntialias = Tex("Particles", 0.7f, 0.5f, 0.1f, 0.15f, graph).gameObject;
-		opts.textohd = Text("QualityLabel", 0.55f, 0.4f, graph);
-		opts.textopart = Text("ParticlesLabel", 0.7f, 0.4f, graph);
+		opts.Salir = OptionPanels(opts, options, lang, ctrl, graph, "", "Label",
+			new Vector2(0.1f, 0.7f), new Vector2(0.1f, 0.5f), new Vector2(0.15f, 0), new Vector2(0, -0.1f), new Vector2(0.1f, 0.15f));
 		opts.textopart.text = "Particulas";
 		foreach (GameObject panel in new[] { options, lang, ctrl, graph }) panel.SetActive(false);
 
 		// the menu texts: how to play, credits, the play and restart labels
-		var como = Add<ControlComo>(Obj("HowToPlay", Vector3.zero, menu));
-		var credi = Add<ControlCredi>(Obj("Credits", Vector3.zero, menu));
-		GUIText[] c = new GUIText[6], k = new GUIText[6];
-		for (int i = 0; i < 6; i++) {
-			c[i] = Text("Como" + (i + 1), 0.3f, 0.9f - i * 0.05f, como.gameObject);
-			k[i] = Text("Credi" + (i + 1), 0.65f, 0.9f - i * 0.05f, credi.gameObject);
-		}
-		como.linea1 = c[0]; como.linea2 = c[1]; como.linea3 = c[2]; como.linea4 = c[3]; como.linea5 = c[4]; como.linea6 = c[5];
-		credi.linea1 = k[0]; credi.linea2 = k[1]; credi.linea3 = k[2]; credi.linea4 = k[3]; credi.linea5 = k[4]; credi.linea6 = k[5];
+		Lines(Add<ControlComo>(Obj("HowToPlay", Vector3.zero, menu)), "Como", 0.3f, 0.9f);
+		Lines(Add<ControlCredi>(Obj("Credits", Vector3.zero, menu)), "Credi", 0.65f, 0.9f);
 		Add<txplayjs>(Text("PlayLabel", 0.1f, 0.2f).gameObject);
 		Add<textoCambios>(Text("RestartLabel", 0.25f, 0.2f).gameObject);
 

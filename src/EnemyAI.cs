@@ -1,7 +1,8 @@
 using System;
 using UnityEngine;
 
-// Lleva al enemigo al último sitio donde vio a la chica (se activa desde QueMeNarras o Tutorial).
+// Lleva al enemigo al último sitio donde vio a la chica (en el nivel empieza encendido; en la película
+// y el tutorial lo encienden QueMeNarras o Tutorial).
 [Serializable]
 public class EnemyAI : MonoBehaviour
 {

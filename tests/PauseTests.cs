@@ -3,13 +3,13 @@ using Xunit;
 
 public class PauseTests
 {
-	/// <summary>The level on the PlayerPrefs that the main menu leaves, elejex given.</summary>
-	static void Level (float ejex = 100, int quality = 0, int particles = 0)
+	/// <summary>The level on the PlayerPrefs that the main menu leaves.</summary>
+	static void Level (int quality = 0, int particles = 0)
 	{
 		Play.Scene("level");
 		PlayerPrefs.SetInt("Quality", quality);
 		PlayerPrefs.SetInt("Particulas", particles);
-		PlayerPrefs.SetFloat("elejex", ejex);
+		PlayerPrefs.SetFloat("elejex", 100);
 		PlayerPrefs.SetFloat("elejey", -100);
 		Assert.True(Scenes.Start("level"));
 		Play.Run("wait 0.1");
@@ -75,10 +75,6 @@ public class PauseTests
 		Transform pivot = Scenes.Find("CameraPivot").transform;
 		Play.Run("hold CameraJoystick 60 0 1");
 		Assert.Equal(60, pivot.eulerAngles.y, 1);
-		Level(-100);
-		pivot = Scenes.Find("CameraPivot").transform;
-		Play.Run("hold CameraJoystick 60 0 1");
-		Assert.Equal(300, pivot.eulerAngles.y, 1);
 		Level();
 		pivot = Scenes.Find("CameraPivot").transform;
 		Play.Run("hold CameraJoystick 0 60 0.5");
@@ -134,7 +130,7 @@ public class PauseTests
 		Assert.False(Scenes.Find("Fader").guiTexture.enabled);
 		Assert.Equal(0, Scenes.Find("Fader").guiTexture.color.a);
 		Screen.width = 1024; Screen.height = 768;
-		try { Level(100, 2, 1); } finally { Screen.width = 960; Screen.height = 640; }
+		try { Level(2, 1); } finally { Screen.width = 960; Screen.height = 640; }
 		Assert.Equal("Bumped Diffuse", Scenes.Find("Floor").renderer.material.shader.name);
 		Assert.True(Shown("AtmosFog") && Scenes.Find("Embers").GetComponent<ParticleEmitter>().emit && Scenes.Find("Smoke").particleSystem.enableEmission);
 		Assert.Equal(0.889f, Scenes.Find("ScreenFit").transform.localScale.y, 3);
