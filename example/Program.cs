@@ -42,7 +42,7 @@ public static class Host
 
 	static void Touch (Vector2 at, TouchPhase phase)
 	{
-		Input.touches = new[] { new Touch { fingerId = 0, position = at, phase = phase, tapCount = 1 } };
+		Input.touches = new[] { new Touch { fingerId = 0, position = at, phase = phase } };
 		Frames(1);
 		Input.touches = new Touch[0];
 	}

@@ -8,7 +8,6 @@ namespace UnityEngine
 {
 	public enum Space { World, Self }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum HideFlags { None }
 
 	public class Object
 	{
@@ -29,7 +28,6 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj) { Destroy(obj, 0); }
 		public static void Destroy (Object obj, float t) { if (obj) Engine.ScheduleDestroy(obj, t); }
-		public static void DontDestroyOnLoad (Object obj) { }
 		public static Object Instantiate (Object original) { return Engine.Clone(original, null, null); }
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 		public static Object[] FindObjectsOfType (Type type) { return Engine.ActiveComponents().Where(type.IsInstanceOfType).ToArray(); }
@@ -100,7 +98,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
-		public bool CompareTag (string t) { return tag == t; }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
@@ -112,8 +109,6 @@ namespace UnityEngine
 
 		public static GameObject Find (string name) { return Engine.Active().FirstOrDefault(g => g.name == name); }
 		public static GameObject FindGameObjectWithTag (string tag) { return Engine.Active().FirstOrDefault(g => g.tag == tag); }
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.Active().Where(g => g.tag == tag).ToArray(); }
 	}
 
 	public class Component : Object
@@ -137,7 +132,6 @@ namespace UnityEngine
 		public void SendMessage (string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public bool CompareTag (string t) { return gameObject.tag == t; }
 
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Light light { get { return gameObject.light; } }
@@ -168,7 +162,6 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine_Auto (IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public void StopAllCoroutines () { Engine.coroutines.RemoveAll(c => c.owner == this); }
 		public static void print (object message) { Debug.Log(message); }
 	}
 
@@ -191,9 +184,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute { public RequireComponent (Type type) { } public RequireComponent (Type a, Type b) { } }
 	public class ExecuteInEditMode : Attribute { }
-	public class AddComponentMenu : Attribute { public AddComponentMenu (string menu) { } }
-	public class SerializeField : Attribute { }
-	public class HideInInspector : Attribute { }
 	public class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
 
 	public class Transform : Component, IEnumerable
@@ -233,7 +223,6 @@ namespace UnityEngine
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
@@ -269,7 +258,5 @@ namespace UnityEngine
 			Vector3 d = worldPosition - position;
 			if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
 		}
-		public void Translate (Vector3 t) { Translate(t, Space.Self); }
-		public void Translate (Vector3 t, Space space) { position += space == Space.Self ? TransformDirection(t) : t; }
 	}
 }

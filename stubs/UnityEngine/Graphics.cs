@@ -8,9 +8,8 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float depth, fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
+		public float depth, fieldOfView = 60;
 		public float[] layerCullDistances = new float[32];
-		public int cullingMask = -1;
 
 		/// <summary>The first enabled camera tagged MainCamera.</summary>
 		public static Camera main { get { return Engine.ActiveComponents().OfType<Camera>().FirstOrDefault(c => c.enabled && c.tag == "MainCamera"); } }
@@ -23,8 +22,8 @@ namespace UnityEngine
 		}
 	}
 
-	public class Light : Behaviour { public float intensity = 1, range = 10; public Color color = Color.white; }
-	public class LensFlare : Behaviour { public float brightness = 1; }
+	public class Light : Behaviour { public float intensity = 1; public Color color = Color.white; }
+	public class LensFlare : Behaviour { }
 
 	public class Shader : Object
 	{
@@ -46,7 +45,6 @@ namespace UnityEngine
 	public class ParticleEmitter : Component { public bool emit = true; }
 
 	public class Texture : Object { }
-	public class Texture2D : Texture { }
 
 	public class GUIElement : Behaviour
 	{
@@ -79,7 +77,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public int fontSize;
 		public Material material = new Material();
-		public Vector2 pixelOffset;
 		/// <summary>Every change is printed once the scene has started.</summary>
 		public string text
 		{
@@ -92,7 +89,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIStyle { }
 	public class GUISkin : Object { }
 
 	/// <summary>Immediate GUI: what was drawn in the last frame is kept; a button is pressed by a mouse press inside it.</summary>
@@ -114,7 +110,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		public int nameHash;
-		public bool IsName (string name) { return nameHash == Animator.StringToHash(name); }
 	}
 
 	/// <summary>Stores parameters; the host sets the current state with Play, as a controller would.</summary>
@@ -159,7 +154,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop, playOnAwake = true;
 		public float pitch = 1;
 		float level = 1;
 		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
@@ -168,7 +163,6 @@ namespace UnityEngine
 		internal void Awake () { if (playOnAwake && clip != null) isPlaying = true; }
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
-		public void Pause () { isPlaying = false; }
 		public void PlayOneShot (AudioClip clip) { oneShots.Add(clip); }
 		public void PlayOneShot (AudioClip clip, float volumeScale) { oneShots.Add(clip); }
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) { }

@@ -77,7 +77,6 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint (float distance) { return origin + direction * distance; }
 	}
 
 	public struct RaycastHit
@@ -151,14 +150,11 @@ namespace UnityEngine
 
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, stoppingDistance, angularSpeed = 120, acceleration = 8;
+		public float speed = 3.5f;
 		Vector3 target;
 		public bool hasPath { get; private set; }
 		public Vector3 destination { get { return target; } set { SetDestination(value); } }
 		public bool SetDestination (Vector3 p) { target = p; hasPath = true; return true; }
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0; } }
-		public void Stop () { hasPath = false; }
-		public void Resume () { hasPath = true; }
 		public bool CalculatePath (Vector3 targetPosition, NavMeshPath path)
 		{
 			path.corners = new[] { transform.position, targetPosition };
@@ -171,7 +167,7 @@ namespace UnityEngine
 			if (!hasPath) return;
 			Vector3 p = transform.position, to = target - p;
 			to.y = 0;
-			if (to.magnitude <= Mathf.Max(stoppingDistance, 1e-4f)) return;
+			if (to.magnitude <= 1e-4f) return;
 			transform.rotation = Quaternion.LookRotation(to);
 			transform.position = Vector3.MoveTowards(p, new Vector3(target.x, p.y, target.z), speed * Time.deltaTime);
 		}

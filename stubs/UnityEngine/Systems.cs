@@ -13,16 +13,13 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float time { get { return (float)now; } }
 		internal static double now;	// summed in double, so that 30 steps of 1/60 make 0.5
-		public static float realtimeSinceStartup { get; private set; }
-		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount { get; private set; }
-		internal static void Reset () { timeScale = 1; deltaTime = 0; now = 0; realtimeSinceStartup = 0; frameCount = 0; }
+		internal static void Reset () { timeScale = 1; deltaTime = 0; now = 0; frameCount = 0; }
 		internal static void Advance ()
 		{
 			frameCount++;
 			deltaTime = Engine.Step * timeScale;
 			now += deltaTime;
-			realtimeSinceStartup += Engine.Step;
 		}
 	}
 
@@ -38,12 +35,11 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public int fingerId;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Tab, A, B, C, D, Mouse0 }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -61,7 +57,6 @@ namespace UnityEngine
 		public static bool GetKey (string name) { return keysDown.Contains(Key(name)); }
 		public static bool GetKeyDown (string name) { return keysDown.Contains(Key(name)); }
 		public static bool GetMouseButton (int button) { return button == 0 && mouseHeld; }
-		public static bool GetMouseButtonDown (int button) { return button == 0 && mouseDown; }
 		public static KeyCode Key (string name)
 		{
 			KeyCode k;
@@ -107,14 +102,10 @@ namespace UnityEngine
 		public static int GetInt (string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
 		public static float GetFloat (string key) { return GetFloat(key, 0); }
 		public static float GetFloat (string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-		public static string GetString (string key) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetInt (string key, int value) { values[key] = value; }
 		public static void SetFloat (string key, float value) { values[key] = value; }
-		public static void SetString (string key, string value) { values[key] = value; }
 		public static bool HasKey (string key) { return values.ContainsKey(key); }
-		public static void DeleteKey (string key) { values.Remove(key); }
 		public static void DeleteAll () { values.Clear(); }
-		public static void Save () { }
 
 		public static string Dump () { return string.Join(", ", values.Select(p => p.Key + "=" + Convert.ToString(p.Value, CultureInfo.InvariantCulture))); }
 		public static void Load (string file)
@@ -155,6 +146,5 @@ namespace UnityEngine
 		internal static void Reset () { level = 0; }
 		public static int GetQualityLevel () { return level; }
 		public static void SetQualityLevel (int index) { level = index; }
-		public static void SetQualityLevel (int index, bool applyExpensiveChanges) { level = index; }
 	}
 }
