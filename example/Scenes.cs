@@ -76,6 +76,12 @@ public static class Scenes
 		return Add<T>(go);
 	}
 
+	/// <summary>A laser: a trigger box tagged Laser, which kills the player and enemies that walk into it.</summary>
+	static GameObject Laser (string name, Vector3 position)
+	{
+		return Zone<LaserSwitchDeactivation>(name, position, new Vector3(2, 10, 2), "Laser").gameObject;
+	}
+
 	/// <summary>The option panels of CtrlEstados or CtrlEstadosGame (the same fields): control i of the options
 	/// panel at first + i * step, of the language, controls and graphics panels at others + i * step, a text
 	/// at its button + text; names end in button or label. Returns the options panel's back button.</summary>
@@ -224,8 +230,7 @@ public static class Scenes
 		Zone<Botonera>("WallButton", new Vector3(-30, 1, 50), new Vector3(4, 10, 4));
 
 		// a trap behind: its zone shows two lasers, the exit zone hides them and closes the door
-		var lasers = new[] { Zone<LaserSwitchDeactivation>("TrapLaserA", new Vector3(-3, 2, -18), new Vector3(2, 10, 2), "Laser").gameObject,
-			Zone<LaserSwitchDeactivation>("TrapLaserB", new Vector3(3, 2, -18), new Vector3(2, 10, 2), "Laser").gameObject };
+		var lasers = new[] { Laser("TrapLaserA", new Vector3(-3, 2, -18)), Laser("TrapLaserB", new Vector3(3, 2, -18)) };
 		Zone<ActivaRay>("TrapZone", new Vector3(0, 1, -12), new Vector3(6, 2, 6)).valuesSi = lasers;
 		var trapExit = Zone<DesActivaRay>("TrapExit", new Vector3(0, 1, -24), new Vector3(6, 2, 6));
 		trapExit.valuesNO = lasers; trapExit.miPuerta = Find("Door"); trapExit.cierrouna = true;
@@ -259,8 +264,8 @@ public static class Scenes
 		Add<BoxCollider>(Obj("SightWall", new Vector3(61, 5, 3.5f))).size = new Vector3(14, 10, 1);
 		Find("GameController").GetComponent<ControllerGameSimple>().totaldraugar = 2;
 		Add<AudioSource>(Zone<RecogeBateria>("EnemyBattery", new Vector3(36, 0, 0), new Vector3(2, 10, 2)).gameObject);
-		Zone<LaserSwitchDeactivation>("Laser", new Vector3(-62, 0, -3.4f), new Vector3(2, 10, 2), "Laser");
-		Zone<LaserSwitchDeactivation>("Laser2", new Vector3(53, 0, -46), new Vector3(2, 10, 2), "Laser");
+		Laser("Laser", new Vector3(-62, 0, -3.4f));
+		Laser("Laser2", new Vector3(53, 0, -46));
 
 		// the end zone hides the joystick and shows the end screen with its store button
 		var end = Zone<Final>("EndZone", new Vector3(-53, 0, -46), new Vector3(6, 10, 6));
