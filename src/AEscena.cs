@@ -12,6 +12,10 @@ public class AEscena : MonoBehaviour
 
 	public virtual void  Update (){
 		
+		// A key press lasts one frame, which may have no FixedUpdate, so it is read here too.
+		if(Input.GetKeyDown(KeyCode.Escape))
+			sacoMenu=true;
+
 		if(Input.touchCount > 0 ){
 
 			int i;

@@ -99,6 +99,7 @@ public class CtrlEstados : MonoBehaviour {
 		textopart.color = !particulas ? Color.red : Color.green;
 		
 		qualityLevel = PlayerPrefs.GetInt("Quality");
+		pulsados = qualityLevel;
 		
 		//por defecto
 		if(qualityLevel == 0)

@@ -109,6 +109,7 @@ public class CtrlEstadosGame : MonoBehaviour {
 		// A missing key reads as 0, so a first run gets the low level. Values other than 0 to 2
 		// leave both the label and the quality untouched.
 		qualityLevel = PlayerPrefs.GetInt("Quality");
+		pulsados = qualityLevel;
 		if (qualityLevel == 0) {
 			textohd.text = "Baja";
 			QualitySettings.SetQualityLevel(0);

@@ -161,7 +161,7 @@ if(luzswitch.enabled==true){
 				fieldOfViewAngle=10.0f;
 				}else if (luzswitch.enabled==true){
 						col.radius=24.2f;
-					col.center=new Vector3(-0.40f, 6.06f,11.8f);
+					col.center=new Vector3(0f, 0f,0f);
 					fieldOfViewAngle=720;
 				}
 				// Half the cone lies on each side of forward: 110 degrees allows 55 either way.
@@ -183,7 +183,8 @@ if(luzswitch.enabled==true){
 							// enables its child camera. strangulable is static, shared by every
 							// enemy.
 							if(hit.distance<=6 ){
-							audio.PlayOneShot(MuereLas);
+							if(!strangulable)
+								audio.PlayOneShot(MuereLas);
 							audio.volume=0.4f;
 								strangulable = true;
 								anim.SetBool (hash.estrangulaBool, true);
@@ -216,13 +217,15 @@ if(luzswitch.enabled==true){
 	
 
 	/// <summary>
-	/// The if guards only the wait. The reset below runs for any leaving collider: at once for
-	/// others, after 5 seconds for the player.
+	/// Only the player leaving resets the sight below, 5 seconds later; other colliders change
+	/// nothing.
 	/// </summary>
 	public virtual IEnumerator OnTriggerExit ( Collider other   ){
 		if(other.gameObject==player)
 			
 			yield return new WaitForSeconds (5);
+		else
+			yield break;
 		playerInSight=false;
 		
 		

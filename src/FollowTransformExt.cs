@@ -25,13 +25,11 @@ public class FollowTransformExt : MonoBehaviour
 	public virtual void Start()
 	{
 		this.thisTransform = ((Component)this).transform;
-		// The camera's starting world position is kept whole as the offset, so it ends up at the
-		// target position plus that entire vector.
-		this.offsetLocation = this.thisTransform.position;
-		// GetFloat returns 0 for a missing key, which replaces the inspector defaults and stops
-		// joystick rotation.
-		this.direccionGiroX = PlayerPrefs.GetFloat("elejex");
-		this.direccionGiroY = PlayerPrefs.GetFloat("elejey");
+		// The offset from the target at the start is kept as it follows.
+		this.offsetLocation = this.thisTransform.position - this.targetTransform.position;
+		// Without a saved axis the inspector values stay.
+		this.direccionGiroX = PlayerPrefs.GetFloat("elejex", this.direccionGiroX);
+		this.direccionGiroY = PlayerPrefs.GetFloat("elejey", this.direccionGiroY);
 	}
 
 	//Copiado de lo Unity standard para Actualizar todo a final de frame

@@ -29,17 +29,15 @@ public class NivelesChange : MonoBehaviour
 				//Si presiona el botón de subir nivel
 				if(LevelMas.HitTest(Input.GetTouch(i).position))
 					//Si hace el toque en la pantalla, es decir que presione el botón
-					if(Input.GetTouch(0).phase ==TouchPhase.Began){
+					if(Input.GetTouch(i).phase ==TouchPhase.Began){
 						//Cambiamos de nivel, avanzamos uno
 						NumLevel++;
-						// The phase checked is always the one of touch 0, whichever touch hit the
-						// button.
 						Application.LoadLevel(NumLevel);
 					}
 				//Si presiona el botón de retroceder nivel
 				if(LevelMenos.HitTest(Input.GetTouch(i).position))
 					//Si hace el toque en la pantalla, es decir que presione el botón
-					if(Input.GetTouch(0).phase ==TouchPhase.Began){
+					if(Input.GetTouch(i).phase ==TouchPhase.Began){
 						//Cambiamos de nivel, retrocedemos uno
 						NumLevel--;
 						Application.LoadLevel(NumLevel);

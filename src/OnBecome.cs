@@ -67,15 +67,15 @@ public Light migliht;
  
 	
 	/// <summary>
-	/// Fades toward the current colour at alpha 0.1, ten times faster than the death fade in
-	/// Update.
+	/// Fades toward the current colour at alpha 0, ten times faster than the death fade in
+	/// Update, until the alpha is below 0.01.
 	/// </summary>
 	public virtual IEnumerator Vanish (){
 	
 		while (renderer.material.color.a >= 0.01f){
 			
 			endColor=renderer.material.color;
-			endColor.a=0.1f;
+			endColor.a=0f;
 			
 			
 			

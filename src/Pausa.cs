@@ -8,8 +8,8 @@ public class Pausa : MonoBehaviour {
 	private GUITexture PauBtn;
 	/// <summary>
 	/// This flag is static, so all Pausa instances share it, and Start resets it on each scene
-	/// load. Update has no phase check, so a touch held on the button flips both the flag and
-	/// timeScale on every frame.
+	/// load. Update flips both the flag and timeScale when a touch begins on the button or escape
+	/// is pressed.
 	/// </summary>
 	public static  bool EsPausado=false; //Variable para saber si esta pausado o no
 	private	ParametrosGUITexture funciones;
@@ -39,7 +39,7 @@ public class Pausa : MonoBehaviour {
 		for(int i=0; i<Input.touchCount; i++){
 		
 			//si el contacto(la pulsación) está dentro del area del objeto al que está    asignado el script
-			if(PauBtn.HitTest(Input.GetTouch(i).position)){
+			if(Input.GetTouch(i).phase==TouchPhase.Began && PauBtn.HitTest(Input.GetTouch(i).position)){
 					//cambiamos la variable ispausado a true, El ! esta para poner en el estado contrario lo que tenga, es decir
 					//si es true lo pone a false y si es false lo pone a true, al principio era false, al pulsar se tornaria true, etc.
 					EsPausado=!EsPausado;
@@ -57,16 +57,11 @@ public class Pausa : MonoBehaviour {
 		   }
 		   }
 		}
-	}
-	
-//función llamada en cada frame pero que se ejecuta siempre en frames fijos
-	public virtual void FixedUpdate () {
 		//Buscamos cuando se pulsa el botón escape para pausar el juego
 		//SI pulsamos a la vez que no estaba pausado
-		if(Input.GetKey("escape")&&EsPausado==false) {
-		// FixedUpdate runs once per fixed step of scaled time, so at timeScale 0.01 it runs about
-		// a hundredth as often. GetKey stays true while escape is held, so the state switches on
-		// every fixed step that runs.
+		if(Input.GetKeyDown("escape")&&EsPausado==false) {
+		// Read here, once per press: FixedUpdate runs a hundredth as often at timeScale 0.01, and a
+		// held key would switch the state on every step.
 		EsPausado=true;
 		// The pause uses 0.01 rather than 0, so scaled time still moves at a hundredth of normal
 		// speed. PauseMenu compares timeScale with exactly 0.01f to show its children, so the two
@@ -74,8 +69,8 @@ public class Pausa : MonoBehaviour {
 		Time.timeScale=0.01f;
 		}
 		//Si pulsamos y están pausado
-		else if(Input.GetKey("escape")) {
-		// This branch is reached only when escape is held and the flag is already true. It
+		else if(Input.GetKeyDown("escape")) {
+		// This branch is reached only when escape is pressed and the flag is already true. It
 		// restores normal time.
 		EsPausado=false;
 		Time.timeScale=1;

@@ -71,10 +71,9 @@ public class PausaB : MonoBehaviour {
 			//si el contacto(la pulsación) está dentro del area del objeto al que está    asignado el script
 			if(PauBtn.HitTest(Input.GetTouch(i).position)){
 					//cambiamos la variable de pausado cuando el toque es el initbegan
-					if(Input.GetTouch(0).phase ==TouchPhase.Began){
+					if(Input.GetTouch(i).phase ==TouchPhase.Began){
 						// This branch only enters the pause. Pausado reverses the counter, the
-						// frame, timeScale and the controller. As above, only the phase of touch 0
-						// is checked.
+						// frame, timeScale and the controller.
 						EsPausado=true;
 						contador.enabled=false;
 						DesactivarPausa.Ocupado=true;
@@ -95,7 +94,7 @@ public class PausaB : MonoBehaviour {
 			if(camerabu.HitTest(Input.GetTouch(i).position)){
 			
 				//aplicamos el cambio de cámara en función de sus respectivos scripts
-				if(Input.GetTouch(0).phase ==TouchPhase.Began){
+				if(Input.GetTouch(i).phase ==TouchPhase.Began){
 					//aplicamos el cambio de cámara
 					camnum+=1;
 					//Mandamos el audio del click de los botones

@@ -76,7 +76,7 @@ public class PlayerHealth : MonoBehaviour {
 	void  Update (){
 		bool estariolbl = true;
 		// estrangulada makes the strangle death run only once; afterwards the branch below keeps
-		// the reset timer running.
+		// the reset timer running and stops her once the dying state is reached.
 		if ( (EnemySight.strangulable == estariolbl) && (estrangulada == false) ){
 			DesactivarPausa.Ocupado = true;
 			DeadEstrangul ();
@@ -85,6 +85,11 @@ public class PlayerHealth : MonoBehaviour {
 		}
 		if (estrangulada){
 			LevelReset ();
+			if( anim.GetCurrentAnimatorStateInfo(0).nameHash == hash.dyingState  ){
+				anim.SetFloat (hash.speedFloat, 0f);
+				anim.SetBool (hash.deadBool, false);
+				playerMovement.enabled = false;
+			}
 		}
 		if(health <= 0f){
 			if(!playerDead)
@@ -118,11 +123,6 @@ public class PlayerHealth : MonoBehaviour {
 		estrangulada = true;
 		anim.SetBool (hash.soyestranguladaBool, true);
 		audio.PlayOneShot(deathClip);
-		if( anim.GetCurrentAnimatorStateInfo(0).nameHash == hash.dyingState  ){
-			anim.SetFloat (hash.speedFloat, 0f);
-			anim.SetBool (hash.deadBool, false);
-			playerMovement.enabled = false;
-		}
 	}
 		
 	void  LevelReset (){

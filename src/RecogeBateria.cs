@@ -24,8 +24,8 @@ public class RecogeBateria : MonoBehaviour
     {
         if (other.gameObject == player)
         {
-            // Each entry adds 100, and the object lives for 0.5 s more, so re-entering within that
-            // time counts the battery again.
+            // Adds 100; the script goes at once, so re-entering before the object goes in 0.5 s
+            // counts nothing.
             suenergia.energia += 100;
             audio.PlayOneShot(energia, 0.9f);
 
@@ -36,6 +36,7 @@ public class RecogeBateria : MonoBehaviour
             // The 0.5 s delay lets the PlayOneShot sound start before the object and its
             // AudioSource are destroyed.
             Destroy(this.gameObject, 0.5f);
+            Destroy(this);
         }
     }
 

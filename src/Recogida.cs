@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Key pickup that lets the controller know the player is near a key and removes the key once
-/// controlador.recogidas is set.
+/// controlador.recogidas is set. The script goes at once, so the pickup happens once; the key,
+/// with its sound, half a second later.
 /// </summary>
 public class Recogida : MonoBehaviour
 {
@@ -38,6 +39,7 @@ public class Recogida : MonoBehaviour
                 controlador.enLlaves = false;
                 audio.PlayOneShot(llavesoun);
                 Destroy(this.gameObject, 0.5f);
+                Destroy(this);
             }
         }
     }
@@ -56,6 +58,7 @@ public class Recogida : MonoBehaviour
                 controlador.enLlaves = false;
                 audio.PlayOneShot(llavesoun);
                 Destroy(this.gameObject, 0.5f);
+                Destroy(this);
             }
         }
 

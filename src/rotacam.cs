@@ -31,27 +31,27 @@ public class rotacam : MonoBehaviour
 
 		// The four checks are independent. Forward and right turn one way, backwards and left the
 		// other, so opposite hits in one frame roughly cancel.
-		if (Physics.Raycast(((Component)this).transform.position, forward, this.dist))
+		if (Physics.Raycast(((Component)this).transform.position, forward, out hit, this.dist))
 		{
-			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			Debug.DrawLine(((Component)this).transform.position, hit.point);
 			((Component)this).transform.RotateAround(this.target.position, Vector3.right, this.degrees * Time.deltaTime); //en realidad seria vector forward pero para ser mas claro lo explico con right
 		}
 
-		if (Physics.Raycast(((Component)this).transform.position, backwards, this.dist))
+		if (Physics.Raycast(((Component)this).transform.position, backwards, out hit, this.dist))
 		{
-			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			Debug.DrawLine(((Component)this).transform.position, hit.point);
 			((Component)this).transform.RotateAround(this.target.position, Vector3.right, -this.degrees * Time.deltaTime); //en realidad seria vector backwards pero para ser mas claro lo explico con right
 		}
 
-		if (Physics.Raycast(((Component)this).transform.position, vectorDcha, this.dist))
+		if (Physics.Raycast(((Component)this).transform.position, vectorDcha, out hit, this.dist))
 		{
-			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			Debug.DrawLine(((Component)this).transform.position, hit.point);
 			((Component)this).transform.RotateAround(this.target.position, Vector3.right, this.degrees * Time.deltaTime); //en realidad seria vector derecha pero para ser mas claro lo explico con right
 		}
 
-		if (Physics.Raycast(((Component)this).transform.position, vectorIzq, this.dist))
+		if (Physics.Raycast(((Component)this).transform.position, vectorIzq, out hit, this.dist))
 		{
-			Debug.DrawLine(((Component)this).transform.position, ((Component)this).transform.position + hit.point);
+			Debug.DrawLine(((Component)this).transform.position, hit.point);
 			((Component)this).transform.RotateAround(this.target.position, Vector3.right, -this.degrees * Time.deltaTime); //en realidad seria vector izquierda pero para ser mas claro lo explico con right
 		}
 	}

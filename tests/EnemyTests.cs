@@ -86,7 +86,11 @@ public class EnemyTests
 		Assert.True(Get<Animator>("Player").GetBool(hash.soyestranguladaBool));
 		Assert.False(Scenes.Find("PlayerShadow").activeInHierarchy);
 		Assert.False(Get<GUIText>("GameController").enabled);
-		Play.Run("wait 2.8");
+		Assert.Single(enemy.audio.oneShots);
+		Vector3 at = Scenes.Find("Player").transform.position;
+		Play.Run("play Player Base Layer.Dying", "hold Joystick -60 0 1");
+		Assert.Equal(at, Scenes.Find("Player").transform.position);
+		Play.Run("wait 1.75");
 		Assert.Null(Application.levelRequested);
 		Play.Run("wait 1.2");
 		Assert.Equal(3, Application.levelRequested);

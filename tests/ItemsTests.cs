@@ -67,8 +67,10 @@ public class ItemsTests
 		Play.Run("hold Joystick 90 -60 5.41", "tap ButtonB");
 		Assert.Equal(Say("ingame2"), Hud);
 		Assert.True(inventory.hasKey);
+		AudioSource keySound = Scenes.Find("Key").audio;
 		Play.Run("wait 0.6");
 		Assert.Null(Scenes.Find("Key"));
+		Assert.Single(keySound.oneShots);
 		Play.Run("hold Joystick -90 60 5.41", "tap ButtonB");
 		Assert.Equal(Say("ingame5"), Hud);
 		Assert.Equal(MisEstados.EnPalanca, move.MisEstados);

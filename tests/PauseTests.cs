@@ -17,6 +17,17 @@ public class PauseTests
 
 	static bool Shown (string name) { return Scenes.Find(name).activeInHierarchy; }
 
+	/// <summary>A frame where a finger stays on the joystick and a second one begins on NAME.</summary>
+	static void SecondFinger (string name)
+	{
+		Rect j = Scenes.Find("Joystick").guiTexture.GetScreenRect(), r = Scenes.Find(name).guiTexture.GetScreenRect();
+		Input.touches = new[] {
+			new Touch { fingerId = 0, position = new Vector2(j.x + j.width / 2, j.y + j.height / 2), phase = TouchPhase.Stationary },
+			new Touch { fingerId = 1, position = new Vector2(r.x + r.width / 2, r.y + r.height / 2), phase = TouchPhase.Began } };
+		Host.Frames(1);
+		Input.touches = new Touch[0];
+	}
+
 	[Fact]
 	public void PauseMenuPanelsSettingsAndResume ()
 	{
@@ -102,6 +113,11 @@ public class PauseTests
 		Assert.Equal(1, Vector3.Dot(cam.forward, (player.position - cam.position).normalized), 3);
 		Play.Run("tap CameraButton");
 		Assert.Equal((1, true), (PlayerPrefs.GetInt("CamMode"), zoom.enabled));
+		// a second finger, the first on the joystick: the camera button, then the pause button
+		SecondFinger("CameraButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("CamMode"));
+		SecondFinger("PauseButton");
+		Assert.True(Time.timeScale == 0.01f && Scenes.Find("Marco").guiTexture.enabled);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -113,6 +129,9 @@ public class PauseTests
 		Assert.True(Time.timeScale == 0.01f && Shown("EscapeMenuText"));
 		Play.Run("key escape");
 		Assert.True(Time.timeScale == 1 && !Shown("EscapeMenuText"));
+		// a finger held on the escape button pauses once
+		Play.Run("hold EscapeButton 0 0 0.1");
+		Assert.Equal(0.01f, Time.timeScale);
 		Assert.Empty(Engine.Errors);
 	}
 
