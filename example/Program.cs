@@ -47,6 +47,13 @@ public static class Host
 		Input.touches = new Touch[0];
 	}
 
+	/// <summary>Where a tap on the texture lands: its centre.</summary>
+	public static Vector2 Centre (GUITexture t)
+	{
+		Rect r = t.GetScreenRect();
+		return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+	}
+
 	/// <summary>Runs one command line; returns an error message, or null.</summary>
 	public static string Run (string line)
 	{
@@ -58,8 +65,7 @@ public static class Host
 			case "tap":
 			case "hold":
 				if (go == null || go.guiTexture == null) return "no GUITexture named " + w[1];
-				Rect r = go.guiTexture.GetScreenRect();
-				var centre = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+				var centre = Centre(go.guiTexture);
 				Touch(centre, TouchPhase.Began);
 				if (w[0] == "tap") { Touch(centre, TouchPhase.Ended); break; }
 				var at = centre + new Vector2(float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture));

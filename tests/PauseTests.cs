@@ -20,10 +20,9 @@ public class PauseTests
 	/// <summary>A frame where a finger stays on the joystick and a second one begins on NAME.</summary>
 	static void SecondFinger (string name)
 	{
-		Rect j = Scenes.Find("Joystick").guiTexture.GetScreenRect(), r = Scenes.Find(name).guiTexture.GetScreenRect();
 		Input.touches = new[] {
-			new Touch { fingerId = 0, position = new Vector2(j.x + j.width / 2, j.y + j.height / 2), phase = TouchPhase.Stationary },
-			new Touch { fingerId = 1, position = new Vector2(r.x + r.width / 2, r.y + r.height / 2), phase = TouchPhase.Began } };
+			new Touch { fingerId = 0, position = Host.Centre(Scenes.Find("Joystick").guiTexture), phase = TouchPhase.Stationary },
+			new Touch { fingerId = 1, position = Host.Centre(Scenes.Find(name).guiTexture), phase = TouchPhase.Began } };
 		Host.Frames(1);
 		Input.touches = new Touch[0];
 	}
