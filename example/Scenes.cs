@@ -212,7 +212,7 @@ public static class Scenes
 		LevelPause();
 	}
 
-	// --- the level's items: battery, floor zone, key, traps, walls, slide (issue 3) ---
+	// --- the level's items: battery, floor zone, key, traps, walls, slide ---
 
 	static void LevelItems ()
 	{
@@ -247,7 +247,7 @@ public static class Scenes
 		Zone<PlayerDesliz>("SlideZone", new Vector3(20, 1, 20), new Vector3(10, 2, 10)).botonC = buttonC;
 	}
 
-	// --- the level's enemies, lasers and end zones (issue 4) ---
+	// --- the level's enemies, lasers and end zones ---
 
 	// Draugar (70, 0, 0) faces -x, Draugar2 (-70, 0, 0) faces +x with the Laser (-62, 0, -3.4) to its right, a
 	// battery (36, 0, 0) on the way to Draugar gives the torch energy; Laser2 (53, 0, -46), the end zone
@@ -309,7 +309,7 @@ public static class Scenes
 		cam.depth = 2; cam.transform.rotation = e.transform.rotation;
 	}
 
-	// --- the level's pause menu, camera modes and settings (issue 5) ---
+	// --- the level's pause menu, camera modes and settings ---
 
 	static void LevelPause ()
 	{
@@ -394,7 +394,7 @@ public static class Scenes
 		Add<TopeScreen>(Tex("ScreenEdge", 0, 0, 0, 0).gameObject);
 	}
 
-	// --- the main menu (issue 6) ---
+	// --- the main menu ---
 
 	static void Menu ()
 	{
@@ -440,7 +440,7 @@ public static class Scenes
 		Add<SalirJuego>(Tex("BackToGame", 0.85f, 0.3f, 0.1f, 0.15f, group).gameObject).escena = 3;
 	}
 
-	// --- the intro film (issue 7) ---
+	// --- the intro film ---
 
 	/// <summary>The film: its own small world (no level scripts run beside it): the camera with
 	/// QueMeNarras and its steps, the player and an enemy to film, the subtitle and the skip button.</summary>
@@ -497,7 +497,7 @@ public static class Scenes
 		film.audioclick = new AudioClip("click");
 	}
 
-	// --- the tutorial (issue 7) ---
+	// --- the tutorial ---
 
 	/// <summary>The level with the tutorial: the marker (capsula) that the player walks into for each
 	/// step, the hints and the objects each step shows or removes.</summary>
@@ -559,7 +559,7 @@ public static class Scenes
 		}
 	}
 
-	// --- the demo and debug tools (issue 8) ---
+	// --- the demo and debug tools ---
 
 	static void Demos ()
 	{
