@@ -1,29 +1,29 @@
 using System;
-using System.Collections.Generic;
-using UnityScript.Lang;
+using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class Tutorial : UnityEngine.MonoBehaviour
+public class Tutorial : MonoBehaviour
 {
-    private UnityEngine.GUIText frasenum;
+    private GUIText frasenum;
 
-    public UnityEngine.GameObject textos;
+    public GameObject textos;
 
     private FormatText miformat;
 
-    public UnityEngine.GameObject playeruco;
+    public GameObject playeruco;
 
     private HashIDs hash;
 
-    private UnityEngine.Animator animintro;
+    private Animator animintro;
 
     private SceneFadeInOut sceneFadeInOut;
 
-    public UnityEngine.GUITexture botona;
+    public GUITexture botona;
 
-    public UnityEngine.GUITexture botonb;
+    public GUITexture botonb;
 
-    public UnityEngine.GUITexture botonc;
+    public GUITexture botonc;
 
     private bool paso1;
 
@@ -31,43 +31,43 @@ public class Tutorial : UnityEngine.MonoBehaviour
 
     public int pasos;
 
-    public UnityEngine.GUITexture texfade;
+    public GUITexture texfade;
 
-    public UnityEngine.GameObject bateria;
+    public GameObject bateria;
 
-    public UnityEngine.GameObject nexstep;
+    public GameObject nexstep;
 
-    private UnityEngine.GUITexture nextex;
+    private GUITexture nextex;
 
-    public UnityEngine.GameObject capsula;
+    public GameObject capsula;
 
-    public UnityEngine.GameObject millave;
+    public GameObject millave;
 
-    public UnityEngine.AudioClip audioclick;
+    public AudioClip audioclick;
 
-    public UnityEngine.GameObject andamiso;
+    public GameObject andamiso;
 
-    public UnityEngine.GameObject cajasdos;
+    public GameObject cajasdos;
 
-    public UnityEngine.GameObject cajasdosb;
+    public GameObject cajasdosb;
 
-    public UnityEngine.GameObject Draugar;
+    public GameObject Draugar;
 
     private CameraRelativeControlExt sipared;
 
-    public UnityEngine.GameObject mispared;
+    public GameObject mispared;
 
     private DoorAnimation abriendo;
 
-    public UnityEngine.GUITexture fondontex;
+    public GUITexture fondontex;
 
-    public UnityEngine.GUITexture pausa;
+    public GUITexture pausa;
 
-    public UnityEngine.GUIText siguiente;
+    public GUIText siguiente;
 
     private int subtitulos;
 
-    public UnityEngine.GUITexture skypB;
+    public GUITexture skypB;
 
     public Tutorial()
     {
@@ -77,33 +77,33 @@ public class Tutorial : UnityEngine.MonoBehaviour
     {
         abriendo = (DoorAnimation)mispared.GetComponent(typeof(DoorAnimation));
         sipared = (CameraRelativeControlExt)playeruco.GetComponent(typeof(CameraRelativeControlExt));
-        frasenum = (UnityEngine.GUIText)textos.GetComponent(typeof(UnityEngine.GUIText));
+        frasenum = (GUIText)textos.GetComponent(typeof(GUIText));
         miformat = (FormatText)textos.GetComponent(typeof(FormatText));
-        animintro = (UnityEngine.Animator)playeruco.GetComponent(typeof(UnityEngine.Animator));
-        hash = (HashIDs)UnityEngine.GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(HashIDs));
-        sceneFadeInOut = (SceneFadeInOut)UnityEngine.GameObject.FindGameObjectWithTag(Tags.fader).GetComponent(typeof(SceneFadeInOut));
+        animintro = (Animator)playeruco.GetComponent(typeof(Animator));
+        hash = (HashIDs)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(HashIDs));
+        sceneFadeInOut = (SceneFadeInOut)GameObject.FindGameObjectWithTag(Tags.fader).GetComponent(typeof(SceneFadeInOut));
         paso1 = true;
         // Deactivate nexstep first; GetComponent still finds its GUITexture below while the object
         // is inactive.
         nexstep.SetActive(false);
-        nextex = (UnityEngine.GUITexture)nexstep.GetComponent(typeof(UnityEngine.GUITexture));
+        nextex = (GUITexture)nexstep.GetComponent(typeof(GUITexture));
         dentrozona = false;
         millave.SetActive(false);
     }
 
     public virtual void Start()
     {
-        ((UnityEngine.Behaviour)botona).enabled = false;
-        ((UnityEngine.Behaviour)botonb).enabled = false;
-        ((UnityEngine.Behaviour)botonc).enabled = false;
+        botona.enabled = false;
+        botonb.enabled = false;
+        botonc.enabled = false;
         // Paso1 runs before pasos is set to 1, so the first hint is already on screen when the
         // first zone raises pasos to 2.
         Paso1();
         pasos = 1;
         // Read the saved subtitle setting once at startup.
-        subtitulos = UnityEngine.PlayerPrefs.GetInt("subti");
+        subtitulos = PlayerPrefs.GetInt("subti");
         miformat.cleanUp();
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto1");
+        frasenum.guiText.text = LanguageManager.GetText("tuto1");
         miformat.cleanUp();
     }
 
@@ -113,36 +113,36 @@ public class Tutorial : UnityEngine.MonoBehaviour
         // DesactivarPausa.Ocupado is false, and this is re-checked every frame.
         if (DesactivarPausa.Ocupado == false)
         {
-            ((UnityEngine.Behaviour)frasenum).enabled = true;
-            ((UnityEngine.Behaviour)fondontex).enabled = true;
-            ((UnityEngine.Behaviour)pausa).enabled = true;
-            ((UnityEngine.Behaviour)siguiente).enabled = true;
+            frasenum.enabled = true;
+            fondontex.enabled = true;
+            pausa.enabled = true;
+            siguiente.enabled = true;
         }
         else
         {
-            ((UnityEngine.Behaviour)frasenum).enabled = false;
-            ((UnityEngine.Behaviour)fondontex).enabled = false;
-            ((UnityEngine.Behaviour)pausa).enabled = false;
-            ((UnityEngine.Behaviour)siguiente).enabled = false;
+            frasenum.enabled = false;
+            fondontex.enabled = false;
+            pausa.enabled = false;
+            siguiente.enabled = false;
         }
 
-        if (UnityEngine.Input.touchCount > 0)
+        if (Input.touchCount > 0)
         {
             // The skip button is tested only on frames where the first touch has just begun. Once
             // that holds, every active touch is hit-tested, so a second finger can also trigger
             // the skip.
-            if (UnityEngine.Input.GetTouch(0).phase == UnityEngine.TouchPhase.Began)
+            if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 int t;
-                for (t = 0; t < UnityEngine.Input.touchCount; t++)
+                for (t = 0; t < Input.touchCount; t++)
                 {
-                    if (((UnityEngine.GUIElement)skypB).HitTest((UnityEngine.Vector3)UnityEngine.Input.GetTouch(t).position))
+                    if (skypB.HitTest(Input.GetTouch(t).position))
                     {
-                        ((UnityEngine.Component)this).audio.PlayOneShot(audioclick);
+                        audio.PlayOneShot(audioclick);
                         // Store level 2 as the saved progress before loading it, so the skip is
                         // remembered as well as performed.
-                        UnityEngine.PlayerPrefs.SetInt("Nivel", 2);
-                        UnityEngine.Application.LoadLevel(2);
+                        PlayerPrefs.SetInt("Nivel", 2);
+                        Application.LoadLevel(2);
                     }
                 }
             }
@@ -156,8 +156,7 @@ public class Tutorial : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void CambiaPasos()
     {
-        int step = pasos;
-        switch (step)
+        switch (pasos)
         {
             case 1:
             {
@@ -175,7 +174,7 @@ public class Tutorial : UnityEngine.MonoBehaviour
             {
                 // Paso3 is a coroutine, so it has to be started rather than called, or its body
                 // would never run.
-                StartCoroutine_Auto(Paso3());
+                StartCoroutine(Paso3());
                 break;
             }
 
@@ -193,7 +192,7 @@ public class Tutorial : UnityEngine.MonoBehaviour
 
             case 6:
             {
-                StartCoroutine_Auto(Paso7());
+                StartCoroutine(Paso7());
                 break;
             }
 
@@ -206,30 +205,30 @@ public class Tutorial : UnityEngine.MonoBehaviour
 
     public virtual void Paso1()
     {
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto1");
+        frasenum.guiText.text = LanguageManager.GetText("tuto1");
         miformat.cleanUp();
-        ((UnityEngine.Behaviour)texfade).enabled = true;
+        texfade.enabled = true;
         // The hint depends on which half of the screen a live touch is on. A touch strictly left
         // of centre shows tuto2 and one strictly right shows tuto3. Screen.width / 2 uses integer
         // division, so a touch exactly on that x value changes neither.
         if (DesactivarPausa.Ocupado == false)
         {
-            UnityEngine.Touch[] touches = UnityEngine.Input.touches;
+            Touch[] touches = Input.touches;
             int index = 0;
             while (index < touches.Length)
             {
-                UnityEngine.Touch ua = touches[index];
-                if (ua.phase != UnityEngine.TouchPhase.Ended && ua.phase != UnityEngine.TouchPhase.Canceled)
+                Touch touch = touches[index];
+                if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 {
-                    if (!(ua.position.x >= (UnityEngine.Screen.width / 2)))
+                    if (!(touch.position.x >= (Screen.width / 2)))
                     {
-                        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto2");
+                        frasenum.guiText.text = LanguageManager.GetText("tuto2");
                         miformat.cleanUp();
                     }
 
-                    if (!(ua.position.x <= (UnityEngine.Screen.width / 2)))
+                    if (!(touch.position.x <= (Screen.width / 2)))
                     {
-                        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto3");
+                        frasenum.guiText.text = LanguageManager.GetText("tuto3");
                         miformat.cleanUp();
                     }
                 }
@@ -245,25 +244,25 @@ public class Tutorial : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Paso2()
     {
-        ((UnityEngine.Behaviour)texfade).enabled = true;
+        texfade.enabled = true;
         dentrozona = false;
-        capsula.transform.position = new UnityEngine.Vector3(-34.6F, 1.3F, -23);
+        capsula.transform.position = new Vector3(-34.6F, 1.3F, -23);
         nexstep.SetActive(false);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto4");
+        frasenum.guiText.text = LanguageManager.GetText("tuto4");
         miformat.cleanUp();
         bateria.SetActive(true);
         DesactivarPausa.Ocupado = false;
         capsula.SetActive(true);
     }
 
-    public virtual System.Collections.IEnumerator Paso3()
+    public virtual IEnumerator Paso3()
     {
         // dentrozona is set to true by Zonecoll just before CambiaPasos runs. If the flag is false
         // here, this step does nothing.
         if (dentrozona == true)
         {
             capsula.SetActive(false);
-            ((UnityEngine.Behaviour)botonb).enabled = true;
+            botonb.enabled = true;
             // Clear the flag before the long text sequence, so the zone state does not stay true
             // while Textos3 is running.
             dentrozona = false;
@@ -279,78 +278,78 @@ public class Tutorial : UnityEngine.MonoBehaviour
     /// each and 10.8 s before tuto8 appears. Button A is enabled partway through, at the same
     /// moment tuto7 is shown.
     /// </summary>
-    public virtual System.Collections.IEnumerator Textos3(float waitTime)
+    public virtual IEnumerator Textos3(float waitTime)
     {
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto5");
+        frasenum.guiText.text = LanguageManager.GetText("tuto5");
         miformat.cleanUp();
         // Every text change is followed by miformat.cleanUp(), and the rest of the class keeps the
         // same order: set the text first, then clean up.
-        yield return new UnityEngine.WaitForSeconds(waitTime * 0.3F);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto6");
+        yield return new WaitForSeconds(waitTime * 0.3F);
+        frasenum.guiText.text = LanguageManager.GetText("tuto6");
         miformat.cleanUp();
-        yield return new UnityEngine.WaitForSeconds(waitTime * 0.3F);
-        ((UnityEngine.Behaviour)botona).enabled = true;
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto7");
+        yield return new WaitForSeconds(waitTime * 0.3F);
+        botona.enabled = true;
+        frasenum.guiText.text = LanguageManager.GetText("tuto7");
         miformat.cleanUp();
-        yield return new UnityEngine.WaitForSeconds(waitTime * 0.3F);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto8");
+        yield return new WaitForSeconds(waitTime * 0.3F);
+        frasenum.guiText.text = LanguageManager.GetText("tuto8");
         miformat.cleanUp();
     }
 
     public virtual void Paso4()
     {
-        capsula.transform.position = new UnityEngine.Vector3(-5.1F, 3.4F, -25.8F);
+        capsula.transform.position = new Vector3(-5.1F, 3.4F, -25.8F);
         // The first set of crates and the scaffold are destroyed rather than deactivated, so later
         // steps must not refer to them.
-        UnityEngine.Object.Destroy(cajasdos);
-        UnityEngine.Object.Destroy(andamiso);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto9");
+        Destroy(cajasdos);
+        Destroy(andamiso);
+        frasenum.guiText.text = LanguageManager.GetText("tuto9");
         miformat.cleanUp();
         capsula.SetActive(true);
     }
 
     public virtual void Paso5()
     {
-        capsula.transform.position = new UnityEngine.Vector3(58.6F, 3.4F, -2.9F);
+        capsula.transform.position = new Vector3(58.6F, 3.4F, -2.9F);
         capsula.SetActive(true);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto10");
+        frasenum.guiText.text = LanguageManager.GetText("tuto10");
         miformat.cleanUp();
-        ((UnityEngine.Behaviour)botonc).enabled = true;
+        botonc.enabled = true;
     }
 
     public virtual void Paso6()
     {
-        UnityEngine.Object.Destroy(cajasdosb);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto11");
+        Destroy(cajasdosb);
+        frasenum.guiText.text = LanguageManager.GetText("tuto11");
         miformat.cleanUp();
-        capsula.transform.position = new UnityEngine.Vector3(39.6F, 0.7F, 5.6F);
+        capsula.transform.position = new Vector3(39.6F, 0.7F, 5.6F);
         dentrozona = false;
         // The key object was hidden in Awake and appears only from this step on.
         millave.SetActive(true);
     }
 
-    public virtual System.Collections.IEnumerator Paso7()
+    public virtual IEnumerator Paso7()
     {
         // Enable the enemy's AI and sight components here, so the enemy stays passive until this
         // final step.
         capsula.SetActive(true);
-        ((UnityEngine.Behaviour)(EnemyAI)Draugar.GetComponent(typeof(EnemyAI))).enabled = true;
-        ((UnityEngine.Behaviour)(EnemySight)Draugar.GetComponent(typeof(EnemySight))).enabled = true;
-        capsula.transform.position = new UnityEngine.Vector3(68.6F, 3.4F, -0.3F);
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto12");
+        ((EnemyAI)Draugar.GetComponent(typeof(EnemyAI))).enabled = true;
+        ((EnemySight)Draugar.GetComponent(typeof(EnemySight))).enabled = true;
+        capsula.transform.position = new Vector3(68.6F, 3.4F, -0.3F);
+        frasenum.guiText.text = LanguageManager.GetText("tuto12");
         miformat.cleanUp();
         // There are 12 s here and another 12 s in Paso8, so the next level loads 24 s after Paso7
         // starts.
-        yield return new UnityEngine.WaitForSeconds(12);
+        yield return new WaitForSeconds(12);
         yield return StartCoroutine(Paso8(16));
     }
 
-    public virtual System.Collections.IEnumerator Paso8(float waitTime)
+    public virtual IEnumerator Paso8(float waitTime)
     {
-        ((UnityEngine.Component)frasenum).guiText.text = LanguageManager.GetText("tuto13");
+        frasenum.guiText.text = LanguageManager.GetText("tuto13");
         miformat.cleanUp();
-        yield return new UnityEngine.WaitForSeconds(12);
-        UnityEngine.Application.LoadLevel(5);
+        yield return new WaitForSeconds(12);
+        Application.LoadLevel(5);
     }
 
     public virtual void Main()
@@ -359,9 +358,9 @@ public class Tutorial : UnityEngine.MonoBehaviour
 }
 
 [Serializable]
-public class Zonecoll : UnityEngine.MonoBehaviour
+public class Zonecoll : MonoBehaviour
 {
-    public UnityEngine.GameObject tutoclass;
+    public GameObject tutoclass;
 
     private Tutorial tutoscrip;
 
@@ -378,9 +377,9 @@ public class Zonecoll : UnityEngine.MonoBehaviour
     /// Only objects tagged "Player" count. Entering a zone sets the flag, moves on to the next step
     /// and runs it, in that order.
     /// </summary>
-    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (((UnityEngine.Component)other).gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             tutoscrip.dentrozona = true;
             tutoscrip.pasos = tutoscrip.pasos + 1;
@@ -388,9 +387,9 @@ public class Zonecoll : UnityEngine.MonoBehaviour
         }
     }
 
-    public virtual void OnTriggerExit(UnityEngine.Collider other)
+    public virtual void OnTriggerExit(Collider other)
     {
-        if (((UnityEngine.Component)other).gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             // Leaving the zone clears the flag that Paso3 checks.
             tutoscrip.dentrozona = false;

@@ -161,7 +161,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine_Auto (IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public static void print (object message) { Debug.Log(message); }
 	}
 
