@@ -10,7 +10,7 @@ public class FollowTransformExt : MonoBehaviour
 	private Vector3 offsetLocation;
 	public JoystickCircle joystickToControl;
 	public Vector3 joystickSensitivity = Vector3.one;
-	public Vector3 joystickAngleLimits = new Vector3((float)360, (float)60, (float)0);
+	public Vector3 joystickAngleLimits = new Vector3(360, 60, 0);
 	public float direccionGiroY = -100f;
 	public float direccionGiroX = 100f;
 	private CameraRelativeControlExt CameraRelative;
@@ -18,51 +18,51 @@ public class FollowTransformExt : MonoBehaviour
 	//Copiado de lo Unity standard para pillar el componente	
 	public virtual void Awake()
 	{
-		this.CameraRelative = (CameraRelativeControlExt)((Component)this.targetTransform).GetComponent(typeof(CameraRelativeControlExt));
+		CameraRelative = (CameraRelativeControlExt)targetTransform.GetComponent(typeof(CameraRelativeControlExt));
 	}
 
 	//Copiado de lo Unity standard para establecer la  variables y trasnfromar
 	public virtual void Start()
 	{
-		this.thisTransform = ((Component)this).transform;
+		thisTransform = transform;
 		// The offset from the target at the start is kept as it follows.
-		this.offsetLocation = this.thisTransform.position - this.targetTransform.position;
+		offsetLocation = thisTransform.position - targetTransform.position;
 		// Without a saved axis the inspector values stay.
-		this.direccionGiroX = PlayerPrefs.GetFloat("elejex", this.direccionGiroX);
-		this.direccionGiroY = PlayerPrefs.GetFloat("elejey", this.direccionGiroY);
+		direccionGiroX = PlayerPrefs.GetFloat("elejex", direccionGiroX);
+		direccionGiroY = PlayerPrefs.GetFloat("elejey", direccionGiroY);
 	}
 
 	//Copiado de lo Unity standard para Actualizar todo a final de frame
 	public virtual void LateUpdate()
 	{
-		this.thisTransform.position = this.targetTransform.position + this.offsetLocation;
+		thisTransform.position = targetTransform.position + offsetLocation;
 		// The cosine of the joystick angle drives the X rotation and the sine drives the Y
 		// rotation. Both scale with force, sensitivity and the per-axis sign.
-		this.thisTransform.Rotate(Mathf.Cos(this.joystickToControl.outputAngleRad) * this.joystickSensitivity.x * this.joystickToControl.outputForce * this.direccionGiroY * Time.deltaTime, 1 * Mathf.Sin(this.joystickToControl.outputAngleRad) * this.joystickSensitivity.y * this.joystickToControl.outputForce * this.direccionGiroX * Time.deltaTime, (float)0, Space.Self);
+		thisTransform.Rotate(Mathf.Cos(joystickToControl.outputAngleRad) * joystickSensitivity.x * joystickToControl.outputForce * direccionGiroY * Time.deltaTime, Mathf.Sin(joystickToControl.outputAngleRad) * joystickSensitivity.y * joystickToControl.outputForce * direccionGiroX * Time.deltaTime, 0, Space.Self);
 		// eulerAngles come back in 0..360, so each limit is read as plus or minus the limit around
 		// 0. With the default x limit of 360 nothing is clamped.
-		float xValue = this.limitAngle(this.thisTransform.rotation.eulerAngles.x, this.joystickAngleLimits.x);
-		var tmpRot = this.thisTransform.rotation;
-		var tmpLocEulerAnglesr = tmpRot.eulerAngles;
-		tmpLocEulerAnglesr.x = xValue;
-		tmpRot.eulerAngles = tmpLocEulerAnglesr;
-		this.thisTransform.rotation = tmpRot;
-		float yValue = this.limitAngle(this.thisTransform.rotation.eulerAngles.y, this.joystickAngleLimits.y);
-		tmpRot = this.thisTransform.rotation;
-		tmpLocEulerAnglesr = tmpRot.eulerAngles;
-		tmpLocEulerAnglesr.y = yValue;
-		tmpRot.eulerAngles = tmpLocEulerAnglesr;
-		this.thisTransform.rotation = tmpRot;
-		tmpRot = this.thisTransform.rotation;
-		tmpLocEulerAnglesr = tmpRot.eulerAngles;
+		float xValue = limitAngle(thisTransform.rotation.eulerAngles.x, joystickAngleLimits.x);
+		var rotation = thisTransform.rotation;
+		var angles = rotation.eulerAngles;
+		angles.x = xValue;
+		rotation.eulerAngles = angles;
+		thisTransform.rotation = rotation;
+		float yValue = limitAngle(thisTransform.rotation.eulerAngles.y, joystickAngleLimits.y);
+		rotation = thisTransform.rotation;
+		angles = rotation.eulerAngles;
+		angles.y = yValue;
+		rotation.eulerAngles = angles;
+		thisTransform.rotation = rotation;
+		rotation = thisTransform.rotation;
+		angles = rotation.eulerAngles;
 		// Roll is zeroed because combined local rotations would otherwise build up a tilt.
-		tmpLocEulerAnglesr.z = 0;
-		tmpRot.eulerAngles = tmpLocEulerAnglesr;
-		this.thisTransform.rotation = tmpRot;
+		angles.z = 0;
+		rotation.eulerAngles = angles;
+		thisTransform.rotation = rotation;
 
 		// faceForward overrides all of the joystick rotation applied above.
-		if (this.faceForward)
-			this.thisTransform.forward = this.targetTransform.forward;
+		if (faceForward)
+			thisTransform.forward = targetTransform.forward;
 	}
 
 	/// <summary>

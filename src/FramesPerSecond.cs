@@ -30,7 +30,7 @@ public class FramesPerSecond : MonoBehaviour
 	
 	public virtual void  Start (){
 		// Without a GUIText, Update would fail when writing text, so the script disables itself.
-		if( !( (UnityEngine.Object)guiText) ) {
+		if( !guiText ) {
 			print ("FramesPerSecond needs a GUIText component!");
 			enabled = false;
 			return ;

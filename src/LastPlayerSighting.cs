@@ -21,31 +21,31 @@ public class LastPlayerSighting : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.alarm = (AlarmLight)((GameObject)GameObject.FindGameObjectWithTag(Tags.alarm)).GetComponent(typeof(AlarmLight));
-		this.mainLight = ((GameObject)GameObject.FindGameObjectWithTag(Tags.mainLight)).light;
+		alarm = (AlarmLight)GameObject.FindGameObjectWithTag(Tags.alarm).GetComponent(typeof(AlarmLight));
+		mainLight = GameObject.FindGameObjectWithTag(Tags.mainLight).light;
 		// secondari must carry an AudioSource, which plays the panic track. This object's own
 		// AudioSource plays the normal music.
-		this.panicAudio = (AudioSource)this.secondari.GetComponent(typeof(AudioSource));
+		panicAudio = (AudioSource)secondari.GetComponent(typeof(AudioSource));
 	}
 
 	public virtual void Update()
 	{
-		this.SwitchAlarms();
-		this.MusicFading();
+		SwitchAlarms();
+		MusicFading();
 	}
 
 	public virtual void SwitchAlarms()
 	{
 		// The alarm follows the same comparison every frame, so setting position back to
 		// resetPosition is enough to switch it off.
-		this.alarm.alarmOn = this.position != this.resetPosition;
-		float targetIntensity = default(float);
+		alarm.alarmOn = position != resetPosition;
+		float targetIntensity;
 		// Lerp by fadeSpeed * deltaTime closes a fraction of the remaining gap each frame. At 7
 		// and 60 fps that is about 0.12 of the gap per frame.
-		if (this.position != this.resetPosition)
-			targetIntensity = this.lightLowIntensity;
+		if (position != resetPosition)
+			targetIntensity = lightLowIntensity;
 		else
-			targetIntensity = this.lightHighIntensity;
+			targetIntensity = lightHighIntensity;
 
 		//mismo patron de las anteriores de Unity
 		mainLight.intensity = Mathf.Lerp(mainLight.intensity, targetIntensity, fadeSpeed * Time.deltaTime);
@@ -54,17 +54,17 @@ public class LastPlayerSighting : MonoBehaviour
 	public virtual void MusicFading()
 	{
 		//mismo patron de las anteriores de Unity
-		if (this.position != this.resetPosition)
+		if (position != resetPosition)
 		{
-			((Component)this).audio.volume = Mathf.Lerp(((Component)this).audio.volume, (float)0, musicFadeSpeed * Time.deltaTime);
+			audio.volume = Mathf.Lerp(audio.volume, 0, musicFadeSpeed * Time.deltaTime);
 			// The two sources head for opposite targets, so the music cross-fades between 0 and
 			// 0.3 on each side.
-			this.panicAudio.volume = Mathf.Lerp(this.panicAudio.volume, 0.3f, musicFadeSpeed * Time.deltaTime);
+			panicAudio.volume = Mathf.Lerp(panicAudio.volume, 0.3f, musicFadeSpeed * Time.deltaTime);
 		}
 		else
 		{
-			((Component)this).audio.volume = Mathf.Lerp(((Component)this).audio.volume, 0.3f, musicFadeSpeed * Time.deltaTime);
-			this.panicAudio.volume = Mathf.Lerp(this.panicAudio.volume, (float)0, musicFadeSpeed * Time.deltaTime);
+			audio.volume = Mathf.Lerp(audio.volume, 0.3f, musicFadeSpeed * Time.deltaTime);
+			panicAudio.volume = Mathf.Lerp(panicAudio.volume, 0, musicFadeSpeed * Time.deltaTime);
 		}
 	}
 

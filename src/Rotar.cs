@@ -13,8 +13,8 @@ public class Rotar : MonoBehaviour
 	//Copiado de lo Unity standard para actualizar mientras mira al target y rota cerca de el
 	public virtual void Update()
 	{
-		((Component)this).transform.LookAt(this.target);
-		((Component)this).transform.RotateAround(this.target.position, Vector3.up, this.speed);
+		transform.LookAt(target);
+		transform.RotateAround(target.position, Vector3.up, speed);
 	}
 
 	public virtual void Main()

@@ -16,18 +16,18 @@ public class ZoomCam2 : MonoBehaviour
 	{
 		// This point lies height above and distance behind the target in the target's own space,
 		// so it turns with the target.
-		Vector3 wantedPosition = this.target.TransformPoint((float)0, this.height, -this.distance);
-		((Component)this).transform.position = Vector3.Lerp(((Component)this).transform.position, wantedPosition, Time.deltaTime * this.damping);
+		Vector3 wantedPosition = target.TransformPoint(0, height, -distance);
+		transform.position = Vector3.Lerp(transform.position, wantedPosition, Time.deltaTime * damping);
 
-		if (this.smoothRotation)
+		if (smoothRotation)
 		{
 			// Lerp and Slerp clamp t to 1, so a long frame (over 0.2 s at damping 5) snaps
 			// straight to the target.
-			Quaternion wantedRotation = Quaternion.LookRotation(this.target.position - ((Component)this).transform.position, this.target.up);
-			((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, wantedRotation, Time.deltaTime * this.rotationDamping);
+			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
+			transform.rotation = Quaternion.Slerp(transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
 		}
 		else
-			((Component)this).transform.LookAt(this.target, this.target.up);
+			transform.LookAt(target, target.up);
 	}
 
 	public virtual void Main()

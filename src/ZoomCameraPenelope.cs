@@ -22,60 +22,60 @@ public class ZoomCameraPenelope : MonoBehaviour
 	//Copiado de lo Unity standard para pillar nivel de calidad
 	public virtual void Awake()
 	{
-		this.qualityLevel = QualitySettings.GetQualityLevel();
+		qualityLevel = QualitySettings.GetQualityLevel();
 	}
 
 	//Copiado de lo Unity standard inicializa variables
 	public virtual void Start()
 	{
-		this.thisTransform = ((Component)this).transform;
+		thisTransform = transform;
 		// Every zoom offset is measured from this captured local position. The camera needs a
 		// parent.
-		this.defaultLocalPosition = this.thisTransform.localPosition;
-		this.currentZoom = this.zoom;
-		this.qualityLevel = QualitySettings.GetQualityLevel();
+		defaultLocalPosition = thisTransform.localPosition;
+		currentZoom = zoom;
+		qualityLevel = QualitySettings.GetQualityLevel();
 	}
 
 	public virtual void Update()
 	{
-		this.zoom = Mathf.Clamp(this.zoom, this.zoomMin, this.zoomMax);
+		zoom = Mathf.Clamp(zoom, zoomMin, zoomMax);
 		// Layer mask for the Linecast; only colliders on those layers stop the camera.
-		int layer = -1029;
-		var hit = default(RaycastHit);
+		int layerMask = -1029;
+		RaycastHit hit;
 
 		//copiado de lo standard
-		bool i = Physics.Linecast(this.origin.position, thisTransform.parent.TransformPoint(defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * zoom)), out hit, layer);//(layer definido al principio)
+		bool blocked = Physics.Linecast(origin.position, thisTransform.parent.TransformPoint(defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * zoom)), out hit, layerMask);//(layer definido al principio)
 
 		// On a hit, targetZoom becomes the distance from the default position to the hit point
 		// moved one unit along the camera's right.
-		if (i)
+		if (blocked)
 		{
-			Debug.DrawRay(defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * zoom), ((Component)this).transform.forward, Color.white, 15f); //15 segundos
-			Vector3 a = hit.point + this.thisTransform.TransformDirection(Vector3.right);
-			Vector3 b = a - this.thisTransform.parent.TransformPoint(this.defaultLocalPosition);
-			this.targetZoom = b.magnitude;
+			Debug.DrawRay(defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * zoom), transform.forward, Color.white, 15f); //15 segundos
+			Vector3 wallPoint = hit.point + thisTransform.TransformDirection(Vector3.right);
+			Vector3 wallOffset = wallPoint - thisTransform.parent.TransformPoint(defaultLocalPosition);
+			targetZoom = wallOffset.magnitude;
 
 			//en caso de que esta camara esté en la pared la baja para que no se vea fuera del mapa
-			var tmpPos = thisTransform.position;
-			tmpPos.y = 10;
-			thisTransform.position = tmpPos;
+			var wallPos = thisTransform.position;
+			wallPos.y = 10;
+			thisTransform.position = wallPos;
 		}
 		else
-			this.targetZoom = this.zoom;
+			targetZoom = zoom;
 
 		//volvemos a su posicion original
-		var tmpLocPosr = thisTransform.position;
-		tmpLocPosr.y = 0;
-		thisTransform.position = tmpLocPosr;
+		var pos = thisTransform.position;
+		pos.y = 0;
+		thisTransform.position = pos;
 		// Clamped again so a measured wall distance stays within zoomMin..zoomMax.
-		this.targetZoom = Mathf.Clamp(this.targetZoom, this.zoomMin, this.zoomMax);
+		targetZoom = Mathf.Clamp(targetZoom, zoomMin, zoomMax);
 
 		// Moving toward a smaller zoom, or any move with smoothZoomIn set, eases over about
 		// seekTime. A larger zoom without smoothZoomIn jumps at once.
-		if (this.smoothZoomIn || this.targetZoom - this.currentZoom <= 0)
-			this.currentZoom = Mathf.SmoothDamp(this.currentZoom, this.targetZoom, ref this.zoomVelocity, this.seekTime);
+		if (smoothZoomIn || targetZoom - currentZoom <= 0)
+			currentZoom = Mathf.SmoothDamp(currentZoom, targetZoom, ref zoomVelocity, seekTime);
 		else
-			this.currentZoom = this.targetZoom;
+			currentZoom = targetZoom;
 
 		//pasamos los calculos a la posicion local de la cam
 		thisTransform.localPosition = defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * currentZoom);
