@@ -48,10 +48,9 @@ public class AEscena : MonoBehaviour
 	
 	public virtual void  FixedUpdate (){
 		
-		bool tru=true;
 		// sacoMenu stays true until something else clears it, such as CanceloMenu. Children mirror
 		// it.
-		if(Input.GetKeyDown(KeyCode.Escape)||sacoMenu==tru)
+		if(Input.GetKeyDown(KeyCode.Escape)||sacoMenu)
 			
 			
 			sacoMenu=true;

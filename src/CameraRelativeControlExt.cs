@@ -217,8 +217,7 @@ public class CameraRelativeControlExt : MonoBehaviour
     {
         // Enters the wall state only once the player has pressed in (activePared) and is touching
         // a wall (enPared); the wall triggers call this every step.
-        bool ja = true;
-		if (activePared && enPared == ja) {
+		if (activePared && enPared) {
 			MisEstados = MisEstados.EnPared;
 		}
     }
@@ -453,7 +452,6 @@ public class CameraRelativeControlExt : MonoBehaviour
     /// </summary>
     public void Perraca() {
 
-        bool ja = true;
         if (enPared == true && activePared == false)
         {
             anim2.SetFloat(hash.speedFloat, 0);
@@ -465,7 +463,7 @@ public class CameraRelativeControlExt : MonoBehaviour
 
             AudioManagement();
         }
-        else if (enPared == true && activePared == ja)
+        else if (enPared == true && activePared)
         {
             activePared = false;
 

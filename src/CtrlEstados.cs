@@ -179,7 +179,6 @@ public class CtrlEstados : MonoBehaviour {
 
 	public void Update () 
 	{
-			bool rtn = true;	
 		
 			
 			
@@ -193,42 +192,42 @@ public class CtrlEstados : MonoBehaviour {
 					for(int i=0; i<Input.touchCount;i++)
 					{
 						 
-						// rtn is always true, so each check only requires its panel flag to be
-						// set; a single touch can trigger every button whose area contains it.
-						if(Idioma.HitTest(Input.GetTouch(i).position)&& opt1 == rtn)
+						// Each check requires its panel flag to be set; a single touch can
+						// trigger every button whose area contains it.
+						if(Idioma.HitTest(Input.GetTouch(i).position)&& opt1)
 		{
 			idioma();
 			audio.PlayOneShot(audioclick);
 		}
 		
 		
-			if(Controles.HitTest(Input.GetTouch(i).position)&& opt1 == rtn)
+			if(Controles.HitTest(Input.GetTouch(i).position)&& opt1)
 		{
 			Ctrlwind ();
 			audio.PlayOneShot(audioclick);
 		}							
 			
 		
-			if(subti.HitTest(Input.GetTouch(i).position)&& idio == rtn)
+			if(subti.HitTest(Input.GetTouch(i).position)&& idio)
 		{
 			subtitulox = !subtitulox;
 			switchtx ();
 			audio.PlayOneShot(audioclick);
 		}
 		
-			if(Grafis.HitTest(Input.GetTouch(i).position)&& opt1 == rtn)
+			if(Grafis.HitTest(Input.GetTouch(i).position)&& opt1)
 		{
 			Graficos();
 			audio.PlayOneShot(audioclick);
 		}
 				
-				if(this.Salir.HitTest(Input.GetTouch(i).position)&& opt1 == rtn)
+				if(this.Salir.HitTest(Input.GetTouch(i).position)&& opt1)
 		{
 			menunw();
 			audio.PlayOneShot(audioclick);
 		}
 				
-				if(tocoejex.HitTest(Input.GetTouch(i).position)&& Ctrlw == rtn)
+				if(tocoejex.HitTest(Input.GetTouch(i).position)&& Ctrlw)
 				{
 					
 					usadoejes = true;
@@ -241,7 +240,7 @@ public class CtrlEstados : MonoBehaviour {
 				}
 				
 				
-			if(tocoejey.HitTest(Input.GetTouch(i).position)&& Ctrlw == rtn)
+			if(tocoejey.HitTest(Input.GetTouch(i).position)&& Ctrlw)
 				{
 					
 					
@@ -254,7 +253,7 @@ public class CtrlEstados : MonoBehaviour {
 				}
 			
 			
-			if(tocoalias.HitTest(Input.GetTouch(i).position)&& Graph == rtn)
+			if(tocoalias.HitTest(Input.GetTouch(i).position)&& Graph)
 				{
 					particulas = !particulas;
 				
@@ -263,7 +262,7 @@ public class CtrlEstados : MonoBehaviour {
 				}
 			
 			//grafixs
-			if(tocoquali.HitTest(Input.GetTouch(i).position)&& Graph == rtn)
+			if(tocoquali.HitTest(Input.GetTouch(i).position)&& Graph)
 				{
 					pulsados +=1;
 					 // Cycles 0, 1, 2: from 2 a tap gives 3 % 3 = 0, which is "Baja".

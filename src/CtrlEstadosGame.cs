@@ -165,7 +165,6 @@ public class CtrlEstadosGame : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 
-		bool jl = true;
 		if (DesactivarPausa.Ocupado) 
 			miguia.SetActive(false);
 		else
@@ -187,16 +186,16 @@ public class CtrlEstadosGame : MonoBehaviour {
 			// frame is tested, not only touch 0.
 			if (Input.GetTouch(0).phase == TouchPhase.Began) {
 				for (i = 0; i < Input.touchCount; i++) {
-					// jl is always true, so each "flag == jl" just means the flag is set. Handlers
-					// run in this order and each one changes the panel flags, so a later button in
-					// the same pass sees the new panel; overlapping buttons can fire together.
-					if (OptionBu.HitTest(Input.GetTouch(i).position) && menu == jl) {
+					// Handlers run in this order and each one changes the panel flags, so a later
+					// button in the same pass sees the new panel; overlapping buttons can fire
+					// together.
+					if (OptionBu.HitTest(Input.GetTouch(i).position) && menu) {
 							option ();
 							audio.PlayOneShot (audioclick);
 						}
 
 					// reanudar la partida
-					if (reanudar.HitTest(Input.GetTouch(i).position) && menu == jl) {
+					if (reanudar.HitTest(Input.GetTouch(i).position) && menu) {
 						playing ();
 						Time.timeScale = 1;
 						Marco.enabled = false;
@@ -211,12 +210,12 @@ public class CtrlEstadosGame : MonoBehaviour {
 						audio.PlayOneShot (audioclick);
 					}
 						
-					if (ComoJG.HitTest(Input.GetTouch(i).position) && menu == jl) {
+					if (ComoJG.HitTest(Input.GetTouch(i).position) && menu) {
 							ComoXug ();
 							audio.PlayOneShot (audioclick);
 						}
 					
-					if (tutos.HitTest(Input.GetTouch(i).position) && ComoJug == jl) {
+					if (tutos.HitTest(Input.GetTouch(i).position) && ComoJug) {
 							// Time.timeScale is global and carries over to the loaded scene, so it
 							// is reset to 1 first.
 							Time.timeScale = 1;
@@ -226,7 +225,7 @@ public class CtrlEstadosGame : MonoBehaviour {
 						}
 
 					//boton salir al juego
-					if (siguia.HitTest(Input.GetTouch(i).position) && ComoJug == jl && !subloq.soytuto) {
+					if (siguia.HitTest(Input.GetTouch(i).position) && ComoJug && !subloq.soytuto) {
 							playing ();
 							Time.timeScale = 1;
 							Marco.enabled = false;
@@ -240,38 +239,38 @@ public class CtrlEstadosGame : MonoBehaviour {
 						}
 
 					//Boton para idiomas 
-					if (Idioma.HitTest(Input.GetTouch(i).position) && opt1 == jl) {
+					if (Idioma.HitTest(Input.GetTouch(i).position) && opt1) {
 						idioma ();
 						audio.PlayOneShot(audioclick);
 					}
 
 					//Boton para cambiar subtitulos
-					if (subti.HitTest(Input.GetTouch(i).position) && idio == jl) {
+					if (subti.HitTest(Input.GetTouch(i).position) && idio) {
 						subtitulox = !subtitulox;
 						switchtx();
 						audio.PlayOneShot (audioclick);
 					}
 
 					//botón ctrl PAD
-					if (Controles.HitTest(Input.GetTouch(i).position) && opt1 == jl) {
+					if (Controles.HitTest(Input.GetTouch(i).position) && opt1) {
 						Ctrlwind ();
 						audio.PlayOneShot (audioclick);
 					}
 
 					//botón ctrl Graficos
-					if (Grafis.HitTest(Input.GetTouch(i).position) && opt1 == jl) {
+					if (Grafis.HitTest(Input.GetTouch(i).position) && opt1) {
 						Graficos ();
 						audio.PlayOneShot (audioclick);
 					}
 
 					//botón para salir de opciones
-					if (Salirop.HitTest(Input.GetTouch(i).position) && opt1 == jl) {
+					if (Salirop.HitTest(Input.GetTouch(i).position) && opt1) {
 						menunw ();
 						audio.PlayOneShot (audioclick);
 					}
 					
 					//botón para salir al juego
-					if (Salirjueg.HitTest(Input.GetTouch(i).position) && menu == jl) {
+					if (Salirjueg.HitTest(Input.GetTouch(i).position) && menu) {
 						Application.LoadLevel (1);
 						Time.timeScale = 1;
 						audio.PlayOneShot (audioclick);
@@ -279,7 +278,7 @@ public class CtrlEstadosGame : MonoBehaviour {
 					}
 
 					//botones para los joystick
-					if (tocoejex.HitTest(Input.GetTouch(i).position) && Ctrlw == jl) {
+					if (tocoejex.HitTest(Input.GetTouch(i).position) && Ctrlw) {
 						usadoejes = true;
 						// Flips between 100 and -100. SwithColor shows "-" for any value other
 						// than exactly 100.
@@ -289,7 +288,7 @@ public class CtrlEstadosGame : MonoBehaviour {
 						SwithColor ();
 					}
 
-					if (tocoejey.HitTest(Input.GetTouch(i).position) && Ctrlw == jl) {
+					if (tocoejey.HitTest(Input.GetTouch(i).position) && Ctrlw) {
 						usadoejes = true;
 						ejey = ejey * -1;
 						PlayerPrefs.SetFloat("elejey", ejey);
@@ -298,14 +297,14 @@ public class CtrlEstadosGame : MonoBehaviour {
 					}
 
 					//cambia el nivel de particulas
-					if (tocoalias.HitTest(Input.GetTouch(i).position) && Graph == jl) {
+					if (tocoalias.HitTest(Input.GetTouch(i).position) && Graph) {
 						audio.PlayOneShot (audioclick);
 						particulas = !particulas;
 						guiText.text = "Debes reiniciar la escena para aplicar cambios";
 					}
 
 					//menu para calidad gráfica
-					if (tocoquali.HitTest(Input.GetTouch(i).position) && Graph == jl) {					
+					if (tocoquali.HitTest(Input.GetTouch(i).position) && Graph) {					
 						// Cycles 0, 1, 2, 0: from 2, ++ gives 3 and % 3 gives 0. Only the saved
 						// value changes here. Awake applies it on the next load, hence the restart
 						// notice.

@@ -35,10 +35,8 @@ public virtual void  Awake (){
 
 public virtual void  Update (){
 		
-		bool tru=true;
-		
 		// Children are hidden while time is stopped or the game is busy.
-		if(Time.timeScale==0||Ocupado==tru)
+		if(Time.timeScale==0||Ocupado)
 		{
 			ObjDisable(false);
 			

@@ -24,7 +24,6 @@ public class ParedEste : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        bool ja = true;
         if (other.gameObject == player)
         {
             // Layer 5 shows the C button, and exit sets it back to layer 12.
@@ -35,7 +34,7 @@ public class ParedEste : MonoBehaviour
 
             // Alignment only applies once the player has pressed against the wall, since
             // activePared is set by Perraca.
-            if (miCamera.activePared == ja)
+            if (miCamera.activePared)
             {
                 // The player's yaw is set equal to the wall's yaw with no offset, while the other
                 // walls add -90, +180 or +90.

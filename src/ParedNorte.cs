@@ -24,7 +24,6 @@ public class ParedNorte : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        bool ja = true;
         if (other.gameObject == player)
         {
             // Layer 5 shows the C button, and exit sets it back to layer 12.
@@ -34,7 +33,7 @@ public class ParedNorte : MonoBehaviour
             miCamera.enPared = true;
 
             // Only snaps the player while the wall hug is active.
-            if (miCamera.activePared == ja) {
+            if (miCamera.activePared) {
 
                 // For example, a wall at yaw 90 makes the player face yaw 0.
                 float x = (this.gameObject.transform.rotation.eulerAngles.y - 90);

@@ -23,7 +23,6 @@ public class ParedOeste : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        bool ja = true;
         if (other.gameObject == player)
         {
             // Layer 5 shows the C button, and exit sets it back to layer 12.
@@ -33,7 +32,7 @@ public class ParedOeste : MonoBehaviour
             // OnTriggerEnter tag check.
             miCamera.ParedNorte();
 
-            if (miCamera.activePared == ja)
+            if (miCamera.activePared)
             {
 
                 // Adds 180 degrees; for example, a wall at yaw 30 gives the player yaw 210.

@@ -23,7 +23,6 @@ public class ParedSur : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        bool ja = true;
         if (other.gameObject == player)
         {
             // Layer 5 shows the C button, and exit sets it back to layer 12.
@@ -33,7 +32,7 @@ public class ParedSur : MonoBehaviour
             miCamera.enPared = true;
 
             // Only snaps the player while the wall hug is active.
-            if (miCamera.activePared == ja)
+            if (miCamera.activePared)
             {
 
                 // For example, a wall at yaw 0 makes the player face yaw 90.

@@ -54,11 +54,9 @@ public class PlayerHealth : MonoBehaviour {
 
 	void  OnTriggerStay ( Collider other  ){
 		
-		bool estariolbl = true;
-		
 		// Each physics step pins the neck's parent 0.4 past the hand on x and z and keeps its y; a
 		// hand at (2, y, 5) puts it at (2.4, y, 5.4).
-		if (other.gameObject.tag == "Palma" && EnemySight.strangulable == estariolbl ) {
+		if (other.gameObject.tag == "Palma" && EnemySight.strangulable ) {
 			
 			mitexto.enabled = true;
 			sutexto.enabled = true;
@@ -74,10 +72,9 @@ public class PlayerHealth : MonoBehaviour {
 	}
 
 	void  Update (){
-		bool estariolbl = true;
 		// estrangulada makes the strangle death run only once; afterwards the branch below keeps
 		// the reset timer running and stops her once the dying state is reached.
-		if ( (EnemySight.strangulable == estariolbl) && (estrangulada == false) ){
+		if ( EnemySight.strangulable && (estrangulada == false) ){
 			DesactivarPausa.Ocupado = true;
 			DeadEstrangul ();
 			LevelReset ();
