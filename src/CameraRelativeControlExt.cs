@@ -156,7 +156,6 @@ public class CameraRelativeControlExt : MonoBehaviour
         Vector3 velocidad = character.velocity;
         // Only the planar speed is used below, so vertical movement such as gravity does not turn
         // the player.
-        Vector2 velocidad2 =	character.velocity;
         //Vertical Velocity = 0;
         velocidad.y = 0;
 
@@ -249,8 +248,7 @@ public class CameraRelativeControlExt : MonoBehaviour
 
         // ParedNorte is not listed here, so for that wall enPared comes only from its own trigger
         // script.
-        string w = other.gameObject.tag;
-        switch (w)
+        switch (other.gameObject.tag)
         {
             case "ParedSur":
                 enPared = true;

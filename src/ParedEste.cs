@@ -38,17 +38,15 @@ public class ParedEste : MonoBehaviour
             {
                 // The player's yaw is set equal to the wall's yaw with no offset, while the other
                 // walls add -90, +180 or +90.
-                float x = this.gameObject.transform.rotation.eulerAngles.y;
                 Quaternion rot = player.transform.rotation;
                 Vector3 euler = rot.eulerAngles;  // get the rotation in euler
-                euler.y = x;                      // update the rotation in euler
+                euler.y = transform.rotation.eulerAngles.y;  // update the rotation in euler
                 rot.eulerAngles = euler;          // write the new euler into the rotation
                 player.transform.rotation = rot;  // write the new rotation into the game object
 
                 //Extiendo
-                float aj = this.gameObject.transform.position.z + 3.2f;
                 Vector3 correc = player.transform.position;
-                correc.z = aj;
+                correc.z = transform.position.z + 3.2f;
                 player.transform.position = correc;
             }
         }

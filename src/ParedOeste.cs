@@ -36,17 +36,15 @@ public class ParedOeste : MonoBehaviour
             {
 
                 // Adds 180 degrees; for example, a wall at yaw 30 gives the player yaw 210.
-                float x = (this.gameObject.transform.rotation.eulerAngles.y + 180);
                 Quaternion rot = player.transform.rotation;
                 Vector3 euler = rot.eulerAngles;  // get the rotation in euler
-                euler.y = x;                      // update the rotation in euler
+                euler.y = transform.rotation.eulerAngles.y + 180;  // update the rotation in euler
                 rot.eulerAngles = euler;          // write the new euler into the rotation
                 player.transform.rotation = rot;  // write the new rotation into the game object
 
                 //Extiendo
-                float aj = this.gameObject.transform.position.z - 3.2f;
                 Vector3 correc = player.transform.position;
-                correc.z = aj;
+                correc.z = transform.position.z - 3.2f;
                 player.transform.position = correc;
             }
         }

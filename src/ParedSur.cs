@@ -36,17 +36,15 @@ public class ParedSur : MonoBehaviour
             {
 
                 // For example, a wall at yaw 0 makes the player face yaw 90.
-                float x = (this.gameObject.transform.rotation.eulerAngles.y + 90);
                 Quaternion rot = player.transform.rotation;
                 Vector3 euler = rot.eulerAngles;  // get the rotation in euler
-                euler.y = x;                      // update the rotation in euler
+                euler.y = transform.rotation.eulerAngles.y + 90;  // update the rotation in euler
                 rot.eulerAngles = euler;          // write the new euler into the rotation
                 player.transform.rotation = rot;  // write the new rotation into the game object
 
                 //Extiendo
-                float aj = this.gameObject.transform.position.x + 2.2f;
                 Vector3 correc = player.transform.position;
-                correc.x = aj;
+                correc.x = transform.position.x + 2.2f;
                 player.transform.position = correc;
             }
         }

@@ -60,13 +60,11 @@ public class PlayerHealth : MonoBehaviour {
 			
 			mitexto.enabled = true;
 			sutexto.enabled = true;
-			float estaX = other.transform.position.x + 0.4f;
 			Vector3 cuelloPos = cuello.transform.parent.position;
-			cuelloPos.x = estaX;
+			cuelloPos.x = other.transform.position.x + 0.4f;
 			cuello.transform.parent.position = cuelloPos;
-			float xzY = other.transform.position.z + 0.4f;
 			cuelloPos = cuello.transform.parent.position;
-			cuelloPos.z = xzY;
+			cuelloPos.z = other.transform.position.z + 0.4f;
 			cuello.transform.parent.position = cuelloPos;
 		}
 	}

@@ -9,24 +9,20 @@ public class TopeScreen : MonoBehaviour {
 	/// </summary>
 	void  Start (){
 		
-		int size = Screen.currentResolution.width;
 		Rect inset = GetComponent <GUITexture>().pixelInset;
-		inset.width = size;
+		inset.width = Screen.currentResolution.width;
 		GetComponent <GUITexture>().pixelInset = inset;
 		
-		size = Screen.currentResolution.height;
 		inset = GetComponent <GUITexture>().pixelInset;
-		inset.height = size;
+		inset.height = Screen.currentResolution.height;
 		GetComponent <GUITexture>().pixelInset = inset;
 		
-		size = 0;
 		inset = GetComponent <GUITexture>().pixelInset;
-		inset.x = size;
+		inset.x = 0;
 		GetComponent <GUITexture>().pixelInset = inset;
 		
-		size = 0;
 		inset = GetComponent <GUITexture>().pixelInset;
-		inset.y = size;
+		inset.y = 0;
 		GetComponent <GUITexture>().pixelInset = inset;
 	}
 }
