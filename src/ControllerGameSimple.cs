@@ -260,8 +260,4 @@ public class ControllerGameSimple : MonoBehaviour
 		// Nothing in this class deactivates the side camera again.
 		gameObjectcamera3SideCamera.SetActive(true);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Defines no behaviour, and Main is not one of Unity's message methods.
+/// This class has no members, so attaching it adds no behaviour.
 /// </summary>
 public class Estados : MonoBehaviour{
-	void Main() {}
 }

@@ -87,8 +87,4 @@ public class FollowTransformExt : MonoBehaviour
 
 		return returnValue;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -46,6 +46,4 @@ public class GUIDebug : MonoBehaviour{
 		GUI.Label(new Rect(0, 0, Screen.width * 0.5f, Screen.height * 0.05f), "A: " + getStatusOfButton(guiTextureTransformButtonA) + " B: " + getStatusOfButton(guiTextureTransformButtonB)
 			+ " C: " + getStatusOfButton(guiTextureTransformButtonC) + " D: " + getStatusOfButton(guiTextureTransformButtonD));
 	}
-	
-	public virtual void Main() {}
 }

@@ -67,8 +67,4 @@ public class LastPlayerSighting : MonoBehaviour
 			panicAudio.volume = Mathf.Lerp(panicAudio.volume, 0, musicFadeSpeed * Time.deltaTime);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

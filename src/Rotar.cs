@@ -16,8 +16,4 @@ public class Rotar : MonoBehaviour
 		transform.LookAt(target);
 		transform.RotateAround(target.position, Vector3.up, speed);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

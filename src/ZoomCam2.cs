@@ -29,8 +29,4 @@ public class ZoomCam2 : MonoBehaviour
 		else
 			transform.LookAt(target, target.up);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

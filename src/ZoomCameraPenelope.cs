@@ -80,8 +80,4 @@ public class ZoomCameraPenelope : MonoBehaviour
 		//pasamos los calculos a la posicion local de la cam
 		thisTransform.localPosition = defaultLocalPosition + thisTransform.parent.InverseTransformDirection(thisTransform.forward * currentZoom);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -69,10 +69,6 @@ public class Tutorial : MonoBehaviour
 
     public GUITexture skypB;
 
-    public Tutorial()
-    {
-    }
-
     public virtual void Awake()
     {
         abriendo = (DoorAnimation)mispared.GetComponent(typeof(DoorAnimation));
@@ -351,10 +347,6 @@ public class Tutorial : MonoBehaviour
         yield return new WaitForSeconds(12);
         Application.LoadLevel(5);
     }
-
-    public virtual void Main()
-    {
-    }
 }
 
 [Serializable]
@@ -363,10 +355,6 @@ public class Zonecoll : MonoBehaviour
     public GameObject tutoclass;
 
     private Tutorial tutoscrip;
-
-    public Zonecoll()
-    {
-    }
 
     public virtual void Awake()
     {
@@ -394,10 +382,6 @@ public class Zonecoll : MonoBehaviour
             // Leaving the zone clears the flag that Paso3 checks.
             tutoscrip.dentrozona = false;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }
 

@@ -55,8 +55,4 @@ public class rotacam : MonoBehaviour
 			transform.RotateAround(target.position, Vector3.right, -degrees * Time.deltaTime); //en realidad seria vector izquierda pero para ser mas claro lo explico con right
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
