@@ -12,7 +12,7 @@ public class Botonera : MonoBehaviour
 	public void Awake()
 	{
 		player = GameObject.FindGameObjectWithTag(Tags.player);
-		controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(ControllerGameSimple));
+		controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(ControllerGameSimple));
 	}
 
 	public void OnTriggerEnter(Collider other)

@@ -11,7 +11,7 @@ public class ChangeScene : MonoBehaviour
 
 		
 		// Only objects tagged "Player" load scene index level.
-		if(other.gameObject.tag=="Player"){
+		if(other.gameObject.tag==Tags.player){
 		Application.LoadLevel(level);}
 	}
 }

@@ -43,7 +43,7 @@ public class ControllerGameSimple : MonoBehaviour
 	//Copiado de lo Unity standard para llamar a camara al estado inicial
 	public virtual void Awake()
 	{
-		hash = (HashIDs)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(HashIDs));
+		hash = (HashIDs)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(HashIDs));
 		luzswitch = (Light)Luz.GetComponent(typeof(Light));
 		lentes = (LensFlare)Luz.GetComponent(typeof(LensFlare));
 		playerMov = (CameraRelativeControlExt)Chica.GetComponent(typeof(CameraRelativeControlExt));

@@ -16,7 +16,7 @@ public class Final : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider other   ){
 	
 		
-		if(other.gameObject.tag=="Player"){
+		if(other.gameObject.tag==Tags.player){
 		
 			// Hides pause controls and the player controller, then shows the end screen.
 			DesactivarPausa.Ocupado=true;

@@ -9,7 +9,7 @@ public class FinalFree : MonoBehaviour
 	public virtual void  OnTriggerEnter ( Collider other   ){
 
 		
-		if(other.gameObject.tag=="Player"){
+		if(other.gameObject.tag==Tags.player){
 			
 			DesactivarPausa.Ocupado=true;
 			// Stores the reached level under "Nivel" before loading scene 2.

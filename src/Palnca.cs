@@ -28,7 +28,7 @@ public class Palnca : MonoBehaviour
     public void Awake()
     {
         anim = GetComponent<Animator>();
-        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(ControllerGameSimple));
+        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(ControllerGameSimple));
         hash = (HashIDs)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(HashIDs));
         player = GameObject.FindGameObjectWithTag(Tags.player);
         anim.SetLayerWeight(0, 1f);

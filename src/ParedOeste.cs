@@ -17,7 +17,7 @@ public class ParedOeste : MonoBehaviour
         player = GameObject.FindGameObjectWithTag(Tags.player);
         miCamera = (CameraRelativeControlExt)player.GetComponent(typeof(CameraRelativeControlExt));
 
-        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(ControllerGameSimple));
+        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(ControllerGameSimple));
         guiC = (ControllerGUIButton)botonC.GetComponent(typeof(ControllerGUIButton));
     }
 

@@ -69,7 +69,7 @@ btonskyp.SetActive(false);
 frasenum = (GUIText)textos.GetComponent(typeof(GUIText));
 miformat = (FormatText)textos.GetComponent(typeof(FormatText));
 
-hash = (HashIDs)GameObject.FindGameObjectWithTag ("GameController").GetComponent (typeof(HashIDs));  
+hash = (HashIDs)GameObject.FindGameObjectWithTag (Tags.gameController).GetComponent (typeof(HashIDs));  
 
 animintro = (Animator)playeruco.GetComponent(typeof(Animator));
 // Near-zero speed holds the player animation almost frozen until SmoothMove3 raises it to 0.5.

@@ -15,7 +15,7 @@ public class Recogida : MonoBehaviour
     public void Awake()
     {
         player = GameObject.FindGameObjectWithTag(Tags.player);
-        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(ControllerGameSimple));
+        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(ControllerGameSimple));
     }
 
     public void Start()

@@ -15,7 +15,7 @@ public class SueloCam : MonoBehaviour
     {
         player = GameObject.FindGameObjectWithTag(Tags.player);
 
-        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(ControllerGameSimple));
+        controlador = (ControllerGameSimple)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(ControllerGameSimple));
         guiA = (ControllerGUIButton)botonA.GetComponent(typeof(ControllerGUIButton));
     }
 

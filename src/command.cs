@@ -76,7 +76,7 @@ public class Tutorial : MonoBehaviour
         frasenum = (GUIText)textos.GetComponent(typeof(GUIText));
         miformat = (FormatText)textos.GetComponent(typeof(FormatText));
         animintro = (Animator)playeruco.GetComponent(typeof(Animator));
-        hash = (HashIDs)GameObject.FindGameObjectWithTag("GameController").GetComponent(typeof(HashIDs));
+        hash = (HashIDs)GameObject.FindGameObjectWithTag(Tags.gameController).GetComponent(typeof(HashIDs));
         sceneFadeInOut = (SceneFadeInOut)GameObject.FindGameObjectWithTag(Tags.fader).GetComponent(typeof(SceneFadeInOut));
         paso1 = true;
         // Deactivate nexstep first; GetComponent still finds its GUITexture below while the object
@@ -367,7 +367,7 @@ public class Zonecoll : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "Player")
+        if (other.gameObject.tag == Tags.player)
         {
             tutoscrip.dentrozona = true;
             tutoscrip.pasos = tutoscrip.pasos + 1;
@@ -377,7 +377,7 @@ public class Zonecoll : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider other)
     {
-        if (other.gameObject.tag == "Player")
+        if (other.gameObject.tag == Tags.player)
         {
             // Leaving the zone clears the flag that Paso3 checks.
             tutoscrip.dentrozona = false;
