@@ -22,7 +22,7 @@ public class DesActivaRay : MonoBehaviour {
 	void  OnTriggerExit ( Collider other  ){
 		
 		if( other.gameObject == player  ){
-			ActivarTodo();
+			DesactivarTodo();
 			if (cierrouna){
 				puertascrip.Cerrar();
 			}
@@ -30,7 +30,7 @@ public class DesActivaRay : MonoBehaviour {
 		
 	}	
 	
-	void  ActivarTodo (){
+	void  DesactivarTodo (){
 		
 		for(int i = 0; i<valuesNO.Length; i++){
 			valuesNO[i].SetActive (false);}

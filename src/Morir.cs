@@ -58,11 +58,11 @@ public class Morir : MonoBehaviour
 		// Removes everything but Animator and Transform, so the death animation keeps playing
 		// while sight, navigation and colliders go.
 		Component[] componentes=GetComponents (typeof(Component));
-		foreach (Component Ua in componentes) {
+		foreach (Component componente in componentes) {
 
-			if(!(Ua is Animator)&!(Ua is Transform)){
+			if(!(componente is Animator)&!(componente is Transform)){
 			
-				Destroy(Ua);
+				Destroy(componente);
 			}
 		}
 

@@ -13,7 +13,7 @@ private GameObject player;
 	public  float fadeSpeed = 1.0f;
 	public  Color endColor;
 
-	private EnemySight misiguit;
+	private EnemySight enemySight;
 	
 public Light migliht;
 
@@ -21,7 +21,7 @@ public Light migliht;
 	public virtual void  Awake (){
 		player             = GameObject.FindGameObjectWithTag(Tags.player);	
 		Muere =(Morir) transform.parent.GetComponent (typeof(Morir));
-		misiguit =(EnemySight)GetComponentInParent (typeof(EnemySight));
+		enemySight =(EnemySight)GetComponentInParent (typeof(EnemySight));
        migliht.enabled =false;
 		
 		}
@@ -40,7 +40,7 @@ public Light migliht;
 					if(!(distance >= availableDistance)){
 						
 						renderer.enabled = true;
-						misiguit.enabled = true;
+						enemySight.enabled = true;
 						migliht.enabled = true;
 					}
 					
@@ -48,7 +48,7 @@ public Light migliht;
 					if(!(distance <= availableDistance)){
 						
 						renderer.enabled = false;
-						misiguit.enabled = false;
+						enemySight.enabled = false;
 						migliht.enabled = false;
 					}
 

@@ -28,7 +28,7 @@ public class PausaB : MonoBehaviour {
 	
 	//funciones de cada camara
 	private ZoomCameraPenelope zoomCam;
-	private ZoomCam2 SmmotCam;
+	private ZoomCam2 smoothCam;
 	public GUITexture Marco;
 	public AudioClip audioclick;
 	public GameObject controlador;
@@ -45,7 +45,7 @@ public class PausaB : MonoBehaviour {
 		// micam must carry both ZoomCameraPenelope and ZoomCam2. SwCam enables at most one of them
 		// at a time.
 		zoomCam=(ZoomCameraPenelope)micam.GetComponent(typeof(ZoomCameraPenelope));
-		SmmotCam=(ZoomCam2)micam.GetComponent(typeof(ZoomCam2));
+		smoothCam=(ZoomCam2)micam.GetComponent(typeof(ZoomCam2));
 
 	}
 
@@ -134,7 +134,7 @@ public class PausaB : MonoBehaviour {
 			// With both scripts disabled, the camera keeps its position and is only re-aimed
 			// below.
 			zoomCam.enabled = false;
-			SmmotCam.enabled=false;
+			smoothCam.enabled=false;
 			//cambiamos el color de cámara para dar claridad al usuario
 			camerabu.color=Color.blue;
 			//dirigimos la cámara siempre a su objetivo para que no haya errores
@@ -145,7 +145,7 @@ public class PausaB : MonoBehaviour {
 
 			PlayerPrefs.SetInt("CamMode",1);
 			zoomCam.enabled = true;
-			SmmotCam.enabled=false;
+			smoothCam.enabled=false;
 			//cambiamos el color de la cámara
 			camerabu.color=Color.red;
 			micam.transform.LookAt(targetn,targetn.up);
@@ -154,7 +154,7 @@ public class PausaB : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("CamMode",2);
 			zoomCam.enabled = false;
-			SmmotCam.enabled=true;
+			smoothCam.enabled=true;
 			camerabu.color=Color.green;
 			micam.transform.LookAt(targetn,targetn.up);
 			
