@@ -20,7 +20,7 @@ particulassi=PlayerPrefs.GetInt("Particulas");
 	
 	// Atmosphere particles are turned off only below quality level 2 with the pref at 0.
 	if (qualityLevel < 2 )
-	if (particulassi==0||particulassi==null){	
+	if (particulassi==0){	
 	
 	for (int i=0; i<PartiAtmos.Length; i++) {	
 		

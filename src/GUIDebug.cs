@@ -20,7 +20,7 @@ public class GUIDebug : MonoBehaviour{
 	
 	public virtual void Awake() {
 	    // Widths above 500 pixels count as large; exactly 500 stays small.
-	    isIPhone4 = Screen.width > 500 ? true : false;
+	    isIPhone4 = Screen.width > 500;
 	}
 	
 	public virtual string getStatusOfButton(Transform guiTextureTransform) {
