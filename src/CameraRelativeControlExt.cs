@@ -87,7 +87,7 @@ public class CameraRelativeControlExt : MonoBehaviour
     /// </summary>
     public AudioSource AddAudio(AudioClip clip, bool loop, bool playAwake, float vol)
     {
-        AudioSource newAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource)); ;
+        AudioSource newAudio = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         newAudio.clip = clip;
         newAudio.loop = loop;
         newAudio.playOnAwake = playAwake;

@@ -40,7 +40,6 @@ public class Palnca : MonoBehaviour
         // The player's snap point is the third child of this object, so reordering the children
         // changes where the player is placed.
         miselo = this.transform.GetChild(2);
-        GetComponent(typeof(Transform));
     }
 
     public void Start()

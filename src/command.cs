@@ -209,11 +209,8 @@ public class Tutorial : MonoBehaviour
         // division, so a touch exactly on that x value changes neither.
         if (DesactivarPausa.Ocupado == false)
         {
-            Touch[] touches = Input.touches;
-            int index = 0;
-            while (index < touches.Length)
+            foreach (Touch touch in Input.touches)
             {
-                Touch touch = touches[index];
                 if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 {
                     if (!(touch.position.x >= (Screen.width / 2)))
@@ -228,8 +225,6 @@ public class Tutorial : MonoBehaviour
                         miformat.cleanUp();
                     }
                 }
-
-                index++;
             }
         }
     }
