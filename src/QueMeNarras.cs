@@ -45,7 +45,7 @@ private Animator animintro;
 public GameObject playeruco;
 public GameObject Draugar;
 private Animator animdrau;
-private EnemyAI enemiui;
+private EnemyAI enemyAI;
 public GameObject btonskyp;
  public GUITexture skypB;
 public AudioClip audioclick;
@@ -75,7 +75,7 @@ animintro = (Animator)playeruco.GetComponent(typeof(Animator));
 // Near-zero speed holds the player animation almost frozen until SmoothMove3 raises it to 0.5.
 animintro.speed = 0.001f;
 
-enemiui = (EnemyAI)Draugar.GetComponent(typeof(EnemyAI));
+enemyAI = (EnemyAI)Draugar.GetComponent(typeof(EnemyAI));
 animdrau = (Animator)Draugar.GetComponent(typeof(Animator));
  
 }
@@ -301,7 +301,7 @@ StartCoroutine (FrasesMove8 ());
 
 IEnumerator SmoothMove8 (Vector3 startpos, Vector3 endpos, float seconds) 
 {
-enemiui.enabled = true;
+enemyAI.enabled = true;
 // Fixed world position the player is snapped to for this shot; changing the level layout needs
 // this value changed too.
 playeruco.transform.position = new Vector3(94.9f, 0.00f, -0.62f);
