@@ -108,12 +108,12 @@ public class ControllerGameSimple : MonoBehaviour
 		//si tenemos la pausa activada desactivamos texto para mostrar al jugador
 		if (DesactivarPausa.Ocupado)
 		{
-			enertext.guiText.enabled = false;
+			enertext.enabled = false;
 			guiText.enabled = false;
 		}
 		else //si no esta activado la pausa hacemos lo contrario
 		{
-			enertext.guiText.enabled = true;
+			enertext.enabled = true;
 			guiText.enabled = true;
 		}
 	}
@@ -128,7 +128,7 @@ public class ControllerGameSimple : MonoBehaviour
 		gameObjectCamera2TopView.SetActive(false);
 		gameObjectCamera1FollowWithZoom.SetActive(true);
 		RenderSettings.fogDensity = 0.015f;
-		enertext.guiText.text = LanguageManager.GetText("energi");
+		enertext.text = LanguageManager.GetText("energi");
 	}
 
 	//mientras mas tengamos/usemos luz y camaras comienza a disminuir y mostramos el porcentaje
@@ -138,7 +138,7 @@ public class ControllerGameSimple : MonoBehaviour
 		while (!(energia <= 0) && !DesactivarPausa.Ocupado)
 		{
 			enertext.enabled = true;
-			enertext.guiText.text = "Power: " + Mathf.RoundToInt(energia) + "%";
+			enertext.text = "Power: " + Mathf.RoundToInt(energia) + "%";
 
 			yield return null;
 		}
